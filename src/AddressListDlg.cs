@@ -156,11 +156,11 @@ namespace BelnoTo
                 {
                     cmbKind.Items.Add(KIND_IFAX);
                 }
-                if (_addrList.FaxEnable)
+                if (_addrList.FaxEnable != 0)
                 {
                     cmbKind.Items.Add(KIND_FAX);
                 }
-                if (_addrList.IpfaxEnable)
+                if (_addrList.IpfaxEnable != 0)
                 {
                     cmbKind.Items.Add(KIND_IPFAX);
                 }

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace BelnoTo.Tests
+{
+    /// <summary>
+    /// Drives the program's dialogs as a user would: shows a dialog modally, runs the steps once
+    /// it is up, and answers and records every message box that comes up meanwhile.
+    /// </summary>
+    public class Ui
+    {
+        /// <summary>Texts of the message boxes shown, in order.</summary>
+        public readonly List<string> Messages = new List<string>();
+
+        /// <summary>How the next message boxes are answered (Yes, No or OK).</summary>
+        public DialogResult Answer = DialogResult.OK;
+
+        private readonly Timer _watch = new Timer { Interval = 50 };
+        private readonly List<KeyValuePair<Type, Action<Form>>> _steps = new List<KeyValuePair<Type, Action<Form>>>();
+        private readonly List<Form> _handled = new List<Form>();
+
+        public Ui()
+        {
+            _watch.Tick += (s, e) => AnswerMessageBoxes();
+        }
+
+        /// <summary>Shows the dialog modally, runs the steps in it, closes it if they left it open.</summary>
+        public DialogResult Show(Form dialog, Action steps)
+        {
+            dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    steps();
+                }
+                finally
+                {
+                    if (dialog.DialogResult == DialogResult.None)
+                    {
+                        dialog.Close();
+                    }
+                }
+            }));
+            _watch.Start();
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                _watch.Stop();
+            }
+        }
+
+        /// <summary>Shows the dialog modally, fills it and presses a button; None when the dialog stayed open.</summary>
+        public DialogResult ShowAndPress(Form dialog, string button, Action fill)
+        {
+            bool stayedOpen = false;
+            DialogResult result = Show(dialog, () =>
+            {
+                fill();
+                Get<Button>(dialog, button).PerformClick();
+                stayedOpen = dialog.DialogResult == DialogResult.None;
+            });
+            return stayedOpen ? DialogResult.None : result;
+        }
+
+        /// <summary>Runs the steps in the next dialog of type T that the program opens.</summary>
+        public void When<T>(Action<T> steps) where T : Form
+        {
+            _steps.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), form => steps((T)form)));
+        }
+
+        /// <summary>A control (or other field) of a form, by its field name.</summary>
+        public static T Get<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new ArgumentException(name);
+        }
+
+        private void AnswerMessageBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+            {
+                Messages.Add(Get<string>(box, "msgbox_text"));
+                box.DialogResult = Answer;
+            }
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !_handled.Contains(f)).ToList())
+            {
+                int index = _steps.FindIndex(step => step.Key == form.GetType());
+                if (index >= 0)
+                {
+                    Action<Form> steps = _steps[index].Value;
+                    _steps.RemoveAt(index);
+                    _handled.Add(form);
+                    form.BeginInvoke((Action)(() => steps(form)));
+                }
+            }
+        }
+    }
+}
