@@ -8,23 +8,24 @@ namespace BelnoTo
         private System.ComponentModel.IContainer components = null;
 
         #region クラス内で使用する定数
-        private static readonly string TITLE_ADDRESS_NAME = "宛先名(必須)";
-        private static readonly string TITLE_FURIGANA = "ﾌﾘｶﾞﾅ";
-        private static readonly string TITLE_ONE_TOUCH_NAME = "ワンタッチ名称";
-        private static readonly string TITLE_EMAILE = "Eメール(必須)";
-        private static readonly string TITLE_ACCESS_NO = "アクセス番号";
-        private static readonly string TITLE_IFAX_ADDRESS = "Iﾌｧｸｽｱﾄﾞﾚｽ(必須)";
-        private static readonly string TITLE_TRANSSVCSTR1 = "定型文1";
-        private static readonly string TITLE_TRANSSVCSTR2 = "定型文2";
-        private static readonly string TITLE_FAX_NO = "ﾌｧｸｽ番号(必須)";
-        private static readonly string TITLE_FCODE = "Fコード";
-        private static readonly string TITLE_PASSWORD = "パスワード";
-        private static readonly string TITLE_HOST_NAME = "ホスト名(必須)";
-        private static readonly string TITLE_PATH_NAME = "パス名";
-        private static readonly string TITLE_PATH_NAME_NEED = "パス名(必須)";
-        private static readonly string TITLE_USER_NAME = "ユーザ名";
-        private static readonly string TITLE_USER_NAME_NEED = "ユーザ名(必須)";
-        private static readonly string TITLE_URI = "URI(必須)";
+        // 項目名(TITLE_*)は、CSVFileのエクスポートでもCSVファイルの項目名として使用する
+        internal static readonly string TITLE_ADDRESS_NAME = "宛先名(必須)";
+        internal static readonly string TITLE_FURIGANA = "ﾌﾘｶﾞﾅ";
+        internal static readonly string TITLE_ONE_TOUCH_NAME = "ワンタッチ名称";
+        internal static readonly string TITLE_EMAILE = "Eメール(必須)";
+        internal static readonly string TITLE_ACCESS_NO = "アクセス番号";
+        internal static readonly string TITLE_IFAX_ADDRESS = "Iﾌｧｸｽｱﾄﾞﾚｽ(必須)";
+        internal static readonly string TITLE_TRANSSVCSTR1 = "定型文1";
+        internal static readonly string TITLE_TRANSSVCSTR2 = "定型文2";
+        internal static readonly string TITLE_FAX_NO = "ﾌｧｸｽ番号(必須)";
+        internal static readonly string TITLE_FCODE = "Fコード";
+        internal static readonly string TITLE_PASSWORD = "パスワード";
+        internal static readonly string TITLE_HOST_NAME = "ホスト名(必須)";
+        internal static readonly string TITLE_PATH_NAME = "パス名";
+        internal static readonly string TITLE_PATH_NAME_NEED = "パス名(必須)";
+        internal static readonly string TITLE_USER_NAME = "ユーザ名";
+        internal static readonly string TITLE_USER_NAME_NEED = "ユーザ名(必須)";
+        internal static readonly string TITLE_URI = "URI(必須)";
 
         private static readonly string ADDRESS_TYPE_MAILE = "Eメール";
         private static readonly string ADDRESS_TYPE_IFAX = "Iファクス";
