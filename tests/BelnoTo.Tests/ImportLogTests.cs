@@ -8,7 +8,7 @@ namespace BelnoTo.Tests
 {
     public class ImportLogTests
     {
-        private const string Entries = @"# Selnevel AddressBook version: 1
+        internal const string Entries = @"# Selnevel AddressBook version: 1
 # CharSet: SJIS
 # SubAddressBookName: Sample
 # DB Version: 0x010a

@@ -30,6 +30,12 @@ namespace BelnoTo.Tests
         /// <summary>Shows the dialog modally, runs the steps in it, closes it if they left it open.</summary>
         public DialogResult Show(Form dialog, Action steps)
         {
+            return Show(dialog, steps, dialog.ShowDialog);
+        }
+
+        /// <summary>As Show, but opens the dialog by the given call (a modal Show of the dialog's own).</summary>
+        public T Show<T>(Form dialog, Action steps, Func<T> open)
+        {
             dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
             {
                 try
@@ -47,7 +53,7 @@ namespace BelnoTo.Tests
             _watch.Start();
             try
             {
-                return dialog.ShowDialog();
+                return open();
             }
             finally
             {
