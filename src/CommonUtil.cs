@@ -123,6 +123,43 @@ namespace BelnoTo
             UserGroup = 3           // ｢グループ宛先 種別名(連絡帳種別 0:標準, 1:ﾜﾝﾀｯﾁ, 2:個人, 3:ｸﾞﾙｰﾌﾟ)｣
         };
 
+        /// <summary>画面の機能(ダイアログのモード 1:完了 2:次へ それ以外:OK)</summary>
+        public enum Function
+        {
+            Open = 0,               // ファイルを開く
+            Import = 1,             // 新規作成・インポート
+            Add = 2                 // 追加(ウィザードの途中)
+        };
+
+        /// <summary>ファイルを開くダイアログのファイルの種類(FilterIndex)</summary>
+        public enum SelectFileType
+        {
+            ABK = 1,                // abkファイル
+            CSVABK = 2              // CSV形式の宛先表ファイル
+        };
+
+        /// <summary>宛先の並び順</summary>
+        public enum SortOrder
+        {
+            None = 0,
+            Ascending = 1,
+            Descending = 2
+        };
+
+        /// <summary>送信モデル(AddressList.FaxEnable / IpfaxEnable の値)</summary>
+        public static class SendModel
+        {
+            public const int Fax1 = 1;      // G3:1回線
+            public const int Fax2 = 2;      // G3:2回線
+            public const int Fax3 = 3;      // G3:6回線
+            public const int Fax4 = 4;      // G3:8回線
+            public const int Com1 = 5;      // G4
+            public const int IpFax1 = 1;    // IPファクス 1回線
+            public const int IpFax2 = 2;    // IPファクス 2回線
+            public const int IpFax3 = 3;    // IPファクス 6回線
+            public const int IpFax4 = 4;    // IPファクス 8回線
+        }
+
         /// <summary>レジストリ DWORD指定のComMode(通信方式)</summary>
         public enum RegDwComMode : uint                    // REG_DW_COMMODE
         {

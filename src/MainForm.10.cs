@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using BelnoTo.Resource;
 
 namespace BelnoTo
 {

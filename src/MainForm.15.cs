@@ -708,7 +708,9 @@ namespace BelnoTo
                     string s = "Canon AddressBook";
                     if ((filterIndex == 0) || (filterIndex == 2))
                     {
-                        s = "Canon AddressBook CSV";
+                        // The program's own CSV writer names itself differently (CSVABKFile FIRST_ROW_COMMENT),
+                        // so only the common "AddressBook CSV" part is required.
+                        s = "AddressBook CSV";
                     }
                     bool flag2 = true;
                     bool flag3 = true;

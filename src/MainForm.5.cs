@@ -5,28 +5,7 @@ namespace BelnoTo {
     /// <summary>
     /// メイン画面クラス
     /// </summary>
-    public class MainForm : Form {
-        private ToolStripButton tsbDelete;
-        private ToolStripButton tsbDetail;
-        private ToolStripMenuItem tsAddressDel;
-        private ToolStripMenuItem tsDetails;
-        /// <summary>
-        /// Its cells are indexed column first, then row, as dgvMain[column, row].
-        /// </summary>
-        public DataGridViewEx dgvMain;
-        /// <summary>
-        /// 選択文字列データ配列
-        /// </summary>
-        public string[] m_selectVal;
-        /// <summary>
-        /// 履歴コンボボックス名称
-        /// </summary>
-        private readonly string DGV_COMBBOX_CELL;
-        /// <summary>
-        /// 変更前の住所番号
-        /// </summary>
-        public string m_oldAddrNo;
-
+    public partial class MainForm : Form {
         /// <summary>
         /// メインフォーム表示でセルの文字列データセット、右クリック削除ボタン、詳細表示ボタン使用可
         /// 履歴コンボボックスセルと読み取り専用以外の場合、セルの文字列データセット
