@@ -21,6 +21,7 @@ namespace BelnoTo.Tests
         private readonly Timer _watch = new Timer { Interval = 50 };
         private readonly List<KeyValuePair<Type, Action<Form>>> _steps = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly List<Form> _handled = new List<Form>();
+        private Exception _failure;
 
         public Ui()
         {
@@ -42,6 +43,10 @@ namespace BelnoTo.Tests
                 {
                     steps();
                 }
+                catch (Exception failure)
+                {
+                    _failure = failure;
+                }
                 finally
                 {
                     if (dialog.DialogResult == DialogResult.None)
@@ -58,6 +63,13 @@ namespace BelnoTo.Tests
             finally
             {
                 _watch.Stop();
+                // A failed assertion in the steps fails the test once the dialog is closed.
+                if (_failure != null)
+                {
+                    Exception failure = _failure;
+                    _failure = null;
+                    throw failure;
+                }
             }
         }
 
@@ -109,7 +121,18 @@ namespace BelnoTo.Tests
                     Action<Form> steps = _steps[index].Value;
                     _steps.RemoveAt(index);
                     _handled.Add(form);
-                    form.BeginInvoke((Action)(() => steps(form)));
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            steps(form);
+                        }
+                        catch (Exception failure)
+                        {
+                            _failure = _failure ?? failure;
+                            form.Close();
+                        }
+                    }));
                 }
             }
         }
