@@ -102,6 +102,62 @@ namespace BelnoTo.Tests
             }, NewAbk(), WithModelChoice("1"));
         }
 
+        [Fact]
+        public void TheSettingsMenuOpensTheDefaultsOfThisWindow()
+        {
+            string shownMail = null;
+
+            Run((form, ui) =>
+            {
+                ui.When<SettingDlg>(dialog =>
+                {
+                    shownMail = Ui.Get<TextBox>(dialog, "txtMailAddress").Text;
+                    Ui.Get<TextBox>(dialog, "txtMailAddress").Text = "desk@example.com";
+                    Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                });
+                Click(form, "mnuItemSetting");
+
+                Assert.Empty(ui.Messages);
+                Assert.Equal("desk@example.com", Ui.Get<SettingInfo>(form, "_sInfo").MailAddress);
+            });
+
+            Assert.Equal("", shownMail);
+            TestEnvironment.ForgetUserDefaults();
+        }
+
+        [Fact]
+        public void TheVersionMenuShowsTheVersionDialog()
+        {
+            bool shown = false;
+
+            Run((form, ui) =>
+            {
+                ui.When<VersionDlg>(dialog =>
+                {
+                    shown = true;
+                    dialog.Close();
+                });
+                Click(form, "mnuItemVersion");
+            });
+
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void TheToolbarItemsHideAndShowTheToolbars()
+        {
+            Run((form, ui) =>
+            {
+                Click(form, "mnuItemMainToolBar");
+                Click(form, "mnuItemAddressToolBar");
+                Assert.False(Ui.Get<ToolStrip>(form, "toolMain").Visible);
+                Assert.False(Ui.Get<ToolStrip>(form, "toolAddress").Visible);
+
+                Click(form, "mnuItemMainToolBar");
+                Assert.True(Ui.Get<ToolStrip>(form, "toolMain").Visible);
+            });
+        }
+
         private static Ui WithModelChoice(string machineId)
         {
             var ui = new Ui();
