@@ -18,9 +18,13 @@ namespace BelnoTo.Tests
         /// <summary>How the next message boxes are answered (Yes, No or OK).</summary>
         public DialogResult Answer = DialogResult.OK;
 
+        /// <summary>How long a Show may take; past it the newest open window is closed at each tick and the test fails.</summary>
+        public TimeSpan Limit = TimeSpan.FromSeconds(60);
+
         private readonly Timer _watch = new Timer { Interval = 50 };
         private readonly List<KeyValuePair<Type, Action<Form>>> _steps = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly List<Form> _handled = new List<Form>();
+        private readonly System.Diagnostics.Stopwatch _shown = new System.Diagnostics.Stopwatch();
         private Exception _failure;
 
         public Ui()
@@ -55,6 +59,7 @@ namespace BelnoTo.Tests
                     }
                 }
             }));
+            _shown.Restart();
             _watch.Start();
             try
             {
@@ -89,7 +94,13 @@ namespace BelnoTo.Tests
         /// <summary>Runs the steps in the next dialog of type T that the program opens.</summary>
         public void When<T>(Action<T> steps) where T : Form
         {
-            _steps.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), form => steps((T)form)));
+            When(typeof(T), form => steps((T)form));
+        }
+
+        /// <summary>As When, for a form type that is not public (the form Mono's standard dialogs show).</summary>
+        public void When(Type formType, Action<Form> steps)
+        {
+            _steps.Add(new KeyValuePair<Type, Action<Form>>(formType, steps));
         }
 
         /// <summary>A control (or other field) of a form, by its field name.</summary>
@@ -108,6 +119,17 @@ namespace BelnoTo.Tests
 
         private void AnswerMessageBoxes()
         {
+            if (_shown.Elapsed > Limit)
+            {
+                // A window nobody closes would hang the test: close the newest one, fail the test.
+                Form stuck = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                _failure = _failure ?? new TimeoutException("still open after " + Limit + ": " + (stuck == null ? "" : stuck.GetType().Name + " " + stuck.Text));
+                if (stuck != null)
+                {
+                    stuck.Close();
+                }
+                return;
+            }
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
             {
                 Messages.Add(Get<string>(box, "msgbox_text"));
