@@ -11,7 +11,7 @@ namespace BelnoTo.Tests
 {
     public class CsvFileTests
     {
-        private const string Mails = "name,kana,mail\nTaro Yamada,ﾀﾛｳ,taro@example.com\nHanako Sato,ﾊﾅｺ,hanako@example.com\n";
+        internal const string Mails = "name,kana,mail\nTaro Yamada,ﾀﾛｳ,taro@example.com\nHanako Sato,ﾊﾅｺ,hanako@example.com\n";
 
         /// <summary>The wizard on a CSV file: choose the kind, map the columns, skip the title row, press 完了.</summary>
         private static DialogResult Import(Ui ui, SelectCsvDataDlg dialog, string kind, Action<SelectCsvDataDlg> map)
@@ -25,14 +25,14 @@ namespace BelnoTo.Tests
         }
 
         /// <summary>What dropping a CSV column on a field does: the field's row gets the column's title and index.</summary>
-        private static void Map(SelectCsvDataDlg dialog, string field, int column)
+        internal static void Map(SelectCsvDataDlg dialog, string field, int column)
         {
             ListViewItem row = Ui.Get<ListView>(dialog, "lsvAddress").Items.Cast<ListViewItem>().Single(item => item.Text == field);
             row.SubItems.Add(Ui.Get<ListView>(dialog, "lsvCsvData").Items[column].Text);
             row.SubItems.Add(column.ToString());
         }
 
-        private static void MapMails(SelectCsvDataDlg dialog)
+        internal static void MapMails(SelectCsvDataDlg dialog)
         {
             Map(dialog, "宛先名(必須)", 0);
             Map(dialog, "ﾌﾘｶﾞﾅ", 1);
