@@ -155,6 +155,13 @@ namespace BelnoTo
                 //入力値確定
                 dgvMain.EndEdit();
 
+                // 変更前の宛先表番号(ダイアログの結果を行へ書き戻す時、同じ宛先表番号を変更と見なさないため。
+                // Mono のグリッドは同じ値でも別の文字列を書くと CellValueChanged を発生させる)
+                if (dgvMain.CurrentCell != null && dgvMain[2, dgvMain.CurrentCell.RowIndex].Value != null)
+                {
+                    m_oldAddrNo = dgvMain[2, dgvMain.CurrentCell.RowIndex].Value.ToString();
+                }
+
                 GetShowDlg();
             }
             catch (Exception ex)
@@ -299,7 +306,7 @@ namespace BelnoTo
         }
 
         /// <summary>
-        /// グリッドの選択変更時の処理(選択セルがない場合は削除・詳細を無効にする)
+        /// グリッドの選択変更時の処理(選択セルがない場合は削除・詳細・切り取り・コピー・貼り付けを無効にする)
         /// </summary>
         /// <param name="sender">オブジェクト</param>
         /// <param name="e">イベント</param>
@@ -314,6 +321,12 @@ namespace BelnoTo
                 tsbDetail.Enabled = selected;
                 tsAddressDel.Enabled = selected;
                 tsDetails.Enabled = selected;
+                mnuItemCut.Enabled = selected;
+                mnuItemCopy.Enabled = selected;
+                mnuItemPaste.Enabled = selected;
+                tsCut.Enabled = selected;
+                tsCopy.Enabled = selected;
+                tsPaste.Enabled = selected;
             }
             catch (Exception ex)
             {
