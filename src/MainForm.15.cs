@@ -391,7 +391,7 @@ namespace BelnoTo
                             int num3 = 0;
                             // A numeric access code is normalised through int parsing, so "0012"
                             // becomes "12". Any other text is kept as typed. The cell is then
-                            // rewritten to show the stored form.
+                            // rewritten to show the stored form when that differs.
                             if (int.TryParse(this.dgvMain[col, row].Value.ToString(), out num3))
                             {
                                 addr.Accesscode = num3.ToString();
@@ -400,7 +400,12 @@ namespace BelnoTo
                             {
                                 addr.Accesscode = this.dgvMain[col, row].Value.ToString();
                             }
-                            this.dgvMain[col, row].Value = addr.Accesscode;
+                            // 同じ文字列は書き戻さない(Mono のグリッドは同じ値でも別の文字列を書くと CellValueChanged を発生させ、
+                            // ここへ戻り続ける)
+                            if (!addr.Accesscode.Equals(this.dgvMain[col, row].Value.ToString()))
+                            {
+                                this.dgvMain[col, row].Value = addr.Accesscode;
+                            }
                         }
                         break;
                 }
