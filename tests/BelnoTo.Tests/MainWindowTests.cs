@@ -158,7 +158,7 @@ namespace BelnoTo.Tests
             });
         }
 
-        private static Ui WithModelChoice(string machineId)
+        internal static Ui WithModelChoice(string machineId)
         {
             var ui = new Ui();
             ui.When(ChooseModel(machineId));
