@@ -863,9 +863,9 @@ namespace BelnoTo
                     MachineGroupInfo machGrp = _sInfo.GetMachineGroup(_addrList.MachineId);
 
                     // 分割送信フラグ.
-                    if (machGrp.EnablepartialIfax.Enable != 0)
+                    if (machGrp.Enablepartial.Enable != 0)
                     {
-                        if (_sInfo.IFaxPartial.Equals("0"))
+                        if (_sInfo.EMailPartial.Equals("0"))
                         {
                             email.Enablepartial = "false";
                         }
@@ -993,9 +993,9 @@ namespace BelnoTo
                     }
 
                     // 分割送信フラグ.
-                    if (machGrp.Enablepartial.Enable != 0)
+                    if (machGrp.EnablepartialIfax.Enable != 0)
                     {
-                        if (_sInfo.EMailPartial.Equals("0"))
+                        if (_sInfo.IFaxPartial.Equals("0"))
                         {
                             ifax.Enablepartial = "false";
                         }
