@@ -402,9 +402,8 @@ namespace BelnoTo
                     // The field name comes from _ctrlFldDict, so a control missing from that table
                     // gives an empty name in the message.
                     Message.ShowMessageDlg(errCode, this._ctrlFldDict.GetFieldName(errCtrl));
-                    // The OK button carries DialogResult.OK from the designer, so the form would
-                    // close after this handler returns; resetting it to None keeps the dialog open
-                    // so the user can correct the field.
+                    // DialogResult stays None, so the dialog stays open for the user to correct the
+                    // field.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -425,6 +424,7 @@ namespace BelnoTo
                 {
                     this._email.Enablepartial = "false";
                 }
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (System.Exception ex)
             {
@@ -878,7 +878,6 @@ namespace BelnoTo
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(410, 9);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(92, 22);

@@ -494,7 +494,7 @@ namespace BelnoTo
 		}
 
 		/// <summary>
-		/// btnOK carries DialogResult.OK and closes the dialog unless it is reset. Only enabled
+		/// btnOK closes the dialog with OK once the input passes the checks. Only enabled
 		/// fields are validated and written. Disabled fields keep the values already in _fax,
 		/// except the start speed.
 		/// </summary>
@@ -537,7 +537,6 @@ namespace BelnoTo
 				{
 					string errCode = GetErrorCodeFromCheckerResult(chkRslt);
 					Message.ShowMessageDlg(errCode, _ctrlFldDict.GetFieldName(chkErrCtrl));
-					// None cancels the close triggered by btnOK's DialogResult.
 					DialogResult = DialogResult.None;
 					chkErrCtrl.Focus();
 					return;
@@ -647,6 +646,7 @@ namespace BelnoTo
 						break;
 					}
 				}
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)
 			{

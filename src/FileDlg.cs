@@ -580,8 +580,6 @@ namespace BelnoTo
                 {
                     string errCd = this.GetErrorCodeFromCheckerResult(result);
                     Message.ShowMessageDlg(errCd, this._ctrlFldDict.GetFieldName(errCtrl));
-                    // btnOK has DialogResult OK, so resetting it to None keeps the dialog open
-                    // after a failed check.
                     this.DialogResult = DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -636,6 +634,7 @@ namespace BelnoTo
                 {
                     _file.Pwdinputflag = CommonUtil.ConvertToString(this.chbEachInputSwitch.Checked);
                 }
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {

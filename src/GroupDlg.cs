@@ -425,8 +425,6 @@ namespace BelnoTo
                 {
                     string errCode = GetErrorCodeFromCheckerResult(retVal);
                     Message.ShowMessageDlg(errCode, _ctrlFldDict.GetFieldName(errCtrl));
-                    // btnOK has DialogResult.OK, which would close the dialog after this handler.
-                    // Resetting it to None keeps the dialog open so the field can be corrected.
                     this.DialogResult = DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -485,6 +483,7 @@ namespace BelnoTo
                     // address list.
                     _addrList.AddAdress(_group);
                 }
+                this.DialogResult = DialogResult.OK;
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, MethodBase.GetCurrentMethod().Name);
             }

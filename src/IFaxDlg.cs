@@ -295,7 +295,6 @@ namespace BelnoTo
                     // チェック結果に対応するエラーコードでメッセージを表示
                     String errCode = GetErrorCodeFromCheckerResult(checkResult);
                     Message.ShowMessageDlg(errCode, this._ctrlFldDict.GetFieldName(errCtrl));
-                    // The OK button carries DialogResult.OK, so None keeps the dialog open.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -967,7 +966,6 @@ namespace BelnoTo
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(410, 9);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(92, 22);

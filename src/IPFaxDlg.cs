@@ -25,8 +25,7 @@ namespace BelnoTo
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Button bntCancel;
         /// <summary>
-        /// Its DialogResult is OK, so the dialog closes with OK after the click handler unless the
-        /// handler sets DialogResult to None or Cancel.
+        /// The click handler closes the dialog with OK once the input passes the checks.
         /// </summary>
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.ComboBox cmbSendMode;
@@ -650,7 +649,6 @@ namespace BelnoTo
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(410, 9);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(92, 22);
@@ -1838,8 +1836,6 @@ namespace BelnoTo
                     // The message names the failing field, for example "[宛先名]" for txtName, or
                     // "[URI]" for txtFaxNoUri in URI mode.
                     Message.ShowMessageDlg(errMsgId, _ctrlFldDict.GetFieldName(errCtrl));
-                    // The OK button's DialogResult would otherwise close the dialog; None keeps it
-                    // open for correction.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -2011,6 +2007,7 @@ namespace BelnoTo
                             break;
                     }
                 }
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (Exception ex)
             {

@@ -227,6 +227,7 @@ namespace BelnoTo
                 }
                 this._selectedPath = Path.GetFullPath(path);
                 this.txtFileName.Text = this._selectedPath;
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {

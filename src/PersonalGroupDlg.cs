@@ -308,8 +308,6 @@ namespace BelnoTo
                     // The message names the failing field through the control-to-label dictionary.
                     // A control that is not registered there gives an empty label.
                     Message.ShowMessageDlg(errCode, _ctrlFldDict.GetFieldName(errCtrl));
-                    // btnOK is designed with DialogResult.OK, so the form would close after this
-                    // handler. Resetting to None keeps the dialog open on every rejected save.
                     this.DialogResult = DialogResult.None;
                     // errCtrl is always set whenever the result is not OK, because the checker
                     // loop sets it before breaking.
@@ -424,6 +422,7 @@ namespace BelnoTo
                     int addressListNo = cmbUserNo.SelectedIndex + 1;
                     _addrList.AddressNo = addressListNo.ToString();
                 }
+                this.DialogResult = DialogResult.OK;
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
             catch (Exception ex)

@@ -97,8 +97,8 @@ namespace BelnoTo
             {
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name);
 
-                // With a DropDownList the text is empty only while nothing is selected. Setting
-                // DialogResult to None keeps the dialog open despite the button's OK result.
+                // With a DropDownList the text is empty only while nothing is selected; the dialog
+                // stays open.
                 if (String.IsNullOrEmpty(cmbAddressList.Text))
                 {
                     //  3003:リストビューの編集を終了します、送信先の選択をしてください。
@@ -113,6 +113,7 @@ namespace BelnoTo
                 tmpAddNo = tmpAddNo + 1;
                 _addrList.AddressNo = tmpAddNo.ToString();
                 // ダイアログを閉じる
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
             catch (Exception ex)

@@ -281,8 +281,7 @@ namespace BelnoTo
                     {
                         //必須項目メッセージ
                         Message.ShowMessageDlg("3006");
-                        // btnOK has DialogResult.OK, which would close the form after this
-                        // handler. None keeps the dialog open so the user can add the mapping.
+                        // None keeps the dialog open so the user can add the mapping.
                         DialogResult = DialogResult.None;
                         return;
                     }
@@ -396,6 +395,7 @@ namespace BelnoTo
                         }
                         break;
                 }
+                DialogResult = DialogResult.OK;
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, 
                                                         MethodBase.GetCurrentMethod().Name);

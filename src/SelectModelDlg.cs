@@ -167,9 +167,9 @@ namespace BelnoTo
 
                 GetAddressType();
 
-                // This explicit Close is needed because the close raised by the button's
-                // DialogResult alone is cancelled in SelectModelDlg_FormClosing. DialogResult is
-                // already OK from the button.
+                // The result is OK only once the checks pass. The explicit Close is needed because
+                // a close raised by DialogResult alone is cancelled in SelectModelDlg_FormClosing.
+                DialogResult = DialogResult.OK;
                 Close();
             }
             catch (Exception ex)
@@ -1070,10 +1070,9 @@ namespace BelnoTo
                 // ボタンのDialogResultによる自動クローズを抑止
                 if (e.CloseReason == CloseReason.None)
                 {
-                    // Clicking btnOK or bntCancel sets DialogResult, and on a modal form that
-                    // starts a close with CloseReason.None. Cancelling that close keeps the dialog
-                    // open after a failed check in btnOK_Click. As a result the dialog only closes
-                    // through the explicit Close() calls.
+                    // On .NET, setting DialogResult on a modal form starts a close with
+                    // CloseReason.None. Cancelling that close leaves the dialog to close through
+                    // the explicit Close() calls.
                     e.Cancel = true;
                 }
             }

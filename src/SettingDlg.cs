@@ -194,6 +194,7 @@ namespace BelnoTo
 				_sInfo.SetDefaultValuesWithoutValidation(this);
 				_sInfo.UpdateReg();
 				_sInfo.UpdateFile();
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (AddressEditorException ex)
 			{

@@ -126,7 +126,6 @@ namespace BelnoTo
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Location = new Point(410, 9);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(92, 22);
@@ -547,8 +546,6 @@ namespace BelnoTo
                     string errCode = GetErrorCodeFromCheckerResult(chkrRslt);
                     // The field label is inserted into the message for the first failing control.
                     Message.ShowMessageDlg(errCode, _ctrlFldDict.GetFieldName(errCtrl));
-                    // btnOK carries DialogResult.OK, so resetting it to None keeps the dialog open
-                    // after a failed check.
                     DialogResult = DialogResult.None;
                     errCtrl.Focus();
                     return;
@@ -661,6 +658,7 @@ namespace BelnoTo
                     int selNo = cmbGroupNo.SelectedIndex + 1;
                     _addrList.AddressNo = selNo.ToString();
                 }
+                DialogResult = DialogResult.OK;
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName,
                                                System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -31,6 +31,34 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
+        public void AStandardListWithoutAListNumberIsRefusedUntilOneIsChosen()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            var list = new AddressList(sInfo);
+            var dialog = new SelectModelDlg(list, sInfo, 1, "", "1");
+            var ui = new Ui();
+            string machineOnRefusal = null;
+
+            DialogResult result = ui.Show(dialog, () =>
+            {
+                Ui.Get<RadioButton>(dialog, "rdbNormal").Checked = true;
+                Ui.Get<ComboBox>(dialog, "cmbAddressNoList").SelectedIndex = -1;
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            }, () =>
+            {
+                machineOnRefusal = list.MachineId;
+                Ui.Get<ComboBox>(dialog, "cmbAddressNoList").SelectedIndex = 1;
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            });
+
+            Assert.Equal(new[] { Message.GetMessage("3003") }, ui.Messages);
+            Assert.Equal("", machineOnRefusal);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(CommonUtil.AddressType.Standard, list.AddrType);
+            Assert.Equal("2", list.AddressNo);
+        }
+
+        [Fact]
         public void ChoosingAListNumberSetsIt()
         {
             SettingInfo sInfo = TestEnvironment.Start();

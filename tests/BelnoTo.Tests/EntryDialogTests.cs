@@ -31,22 +31,30 @@ namespace BelnoTo.Tests
         [Theory]
         [InlineData("", "3008")]
         [InlineData("taro@例え.com", "3010")]
-        public void AnEMailEntryWithAnEmptyOrMalformedAddressIsRefused(string address, string code)
+        public void AnEMailEntryWithAnEmptyOrMalformedAddressIsRefusedAndStaysOpenForTheCorrection(string address, string code)
         {
             SettingInfo sInfo = TestEnvironment.Start();
             var mail = new EMailAddress();
             var dialog = new EMailDlg(mail, sInfo, "1", CommonUtil.AddressType.Standard, true);
             var ui = new Ui();
+            string storedOnRefusal = null;
 
-            DialogResult result = ui.ShowAndPress(dialog, "btnOK", () =>
+            DialogResult result = ui.Show(dialog, () =>
             {
                 Ui.Get<TextBox>(dialog, "txtName").Text = "Taro Yamada";
                 Ui.Get<TextBox>(dialog, "txtEMailAddress").Text = address;
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            }, () =>
+            {
+                storedOnRefusal = mail.MailAddress;
+                Ui.Get<TextBox>(dialog, "txtEMailAddress").Text = "taro@example.com";
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
             });
 
-            Assert.Equal(DialogResult.None, result);
             Assert.Equal(new[] { Message.GetMessage(code, "[Eメールアドレス]") }, ui.Messages);
-            Assert.Equal("", mail.MailAddress);
+            Assert.Equal("", storedOnRefusal);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("taro@example.com", mail.MailAddress);
         }
     
         [Fact]

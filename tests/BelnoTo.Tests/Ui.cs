@@ -32,33 +32,24 @@ namespace BelnoTo.Tests
             _watch.Tick += (s, e) => AnswerMessageBoxes();
         }
 
-        /// <summary>Shows the dialog modally, runs the steps in it, closes it if they left it open.</summary>
-        public DialogResult Show(Form dialog, Action steps)
+        /// <summary>
+        /// Shows the dialog modally and runs the steps in it, each in a later turn of the message loop
+        /// and only while the dialog is still open; closes it if they left it open.
+        /// </summary>
+        public DialogResult Show(Form dialog, params Action[] steps)
         {
-            return Show(dialog, steps, dialog.ShowDialog);
+            return Open(dialog, steps, dialog.ShowDialog);
         }
 
         /// <summary>As Show, but opens the dialog by the given call (a modal Show of the dialog's own).</summary>
         public T Show<T>(Form dialog, Action steps, Func<T> open)
         {
-            dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
-            {
-                try
-                {
-                    steps();
-                }
-                catch (Exception failure)
-                {
-                    _failure = failure;
-                }
-                finally
-                {
-                    if (dialog.DialogResult == DialogResult.None)
-                    {
-                        dialog.Close();
-                    }
-                }
-            }));
+            return Open(dialog, new[] { steps }, open);
+        }
+
+        private T Open<T>(Form dialog, Action[] steps, Func<T> open)
+        {
+            dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() => Run(dialog, steps, 0)));
             _shown.Restart();
             _watch.Start();
             try
@@ -86,9 +77,41 @@ namespace BelnoTo.Tests
             {
                 fill();
                 Get<Button>(dialog, button).PerformClick();
-                stayedOpen = dialog.DialogResult == DialogResult.None;
-            });
+            }, () => { stayedOpen = true; });
             return stayedOpen ? DialogResult.None : result;
+        }
+
+        private void Run(Form dialog, Action[] steps, int index)
+        {
+            try
+            {
+                steps[index]();
+            }
+            catch (Exception failure)
+            {
+                _failure = failure;
+            }
+            finally
+            {
+                if (_failure == null && index + 1 < steps.Length)
+                {
+                    // A timer's tick is a message of its own, so the dialog handles a close first.
+                    var next = new Timer { Interval = 10 };
+                    next.Tick += (s, e) =>
+                    {
+                        next.Dispose();
+                        if (dialog.Visible)
+                        {
+                            Run(dialog, steps, index + 1);
+                        }
+                    };
+                    next.Start();
+                }
+                else if (dialog.DialogResult == DialogResult.None)
+                {
+                    dialog.Close();
+                }
+            }
         }
 
         /// <summary>Runs the steps in the next dialog of type T that the program opens.</summary>
