@@ -643,15 +643,10 @@ namespace BelnoTo
                     //マウスの関連の処理
                     ListView listview = (ListView)sender;
 
-                    // e.X and e.Y are screen coordinates. Subtracting the form and list positions
-                    // brings them near the list's client area, and the first row's top plus one
-                    // row height is taken off Y as a further offset. Example: with the form at
-                    // (100,100), the list at (266,66) and a first row at Y 25 that is 17 high,
-                    // screen Y 300 becomes 300-66-100-25-17 = 92. Items[0] needs at least one row,
-                    // which every destination type in the combo provides.
-                    ListViewItem listviewitem = listview.GetItemAt(e.X - listview.Location.X - this.Location.X
-                        , e.Y - listview.Location.Y - this.Location.Y
-                        - listview.Items[0].Position.Y - listview.Items[0].Bounds.Height);
+                    // e.X and e.Y are screen coordinates; PointToClient turns them into the
+                    // list's client coordinates, whatever the window frame.
+                    Point point = listview.PointToClient(new Point(e.X, e.Y));
+                    ListViewItem listviewitem = listview.GetItemAt(point.X, point.Y);
  
                     //次のドラッグ位置にListViewItemが存在するか確認
                     if (listviewitem != null)
@@ -725,7 +720,7 @@ namespace BelnoTo
             {
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, 
                                                         MethodBase.GetCurrentMethod().Name);
-                // mouseDownPoint is shared by both list views. Each list's MouseUp and the end of
+                // mouseDownPoint is shared by both list views. Each list's MouseUp and the start of
                 // a drag reset it to Point.Empty, meaning no press is pending.
                 if (mouseDownPoint != Point.Empty)
                 {
@@ -776,11 +771,12 @@ namespace BelnoTo
                             str[1] = "";
                         }
 
+                        // ドラッグ開始位置を初期化 (before the drag, so that a MouseMove raised
+                        // during it starts no second drag)
+                        mouseDownPoint = Point.Empty;
+
                         // ドラッグ開始
                         view.DoDragDrop(str,System.Windows.Forms.DragDropEffects.All);
-
-                        // ドラッグ開始位置を初期化
-                        mouseDownPoint = Point.Empty;
                     }
                 }
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, 
@@ -927,12 +923,12 @@ namespace BelnoTo
                         string[] dragData = new string[2];
                         dragData[0] = str;
                         dragData[1] = index.ToString();
+                        // ドラッグ開始位置を初期化
+                        mouseDownPoint = Point.Empty;
+
                         // ドラッグ開始
                         view.DoDragDrop(dragData,
                             System.Windows.Forms.DragDropEffects.All);
-
-                        // ドラッグ開始位置を初期化
-                        mouseDownPoint = Point.Empty;
                     }
                 }
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, 
@@ -1005,12 +1001,12 @@ namespace BelnoTo
                     string[] dragData = new string[2];
                     dragData[0] = str;
                     dragData[1] = index.ToString();
+                    // ドラッグ開始位置を初期化
+                    mouseDownPoint = Point.Empty;
+
                     // ドラッグ開始
                     view.DoDragDrop(dragData,
                         System.Windows.Forms.DragDropEffects.All);
-
-                    // ドラッグ開始位置を初期化
-                    mouseDownPoint = Point.Empty;
                 }
                
             }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using BelnoTo;
@@ -24,12 +26,18 @@ namespace BelnoTo.Tests
             });
         }
 
-        /// <summary>What dropping a CSV column on a field does: the field's row gets the column's title and index.</summary>
+        /// <summary>Drops a CSV column (its title and index, as the column list drags it) over a field's row, through the wizard's handlers.</summary>
         internal static void Map(SelectCsvDataDlg dialog, string field, int column)
         {
-            ListViewItem row = Ui.Get<ListView>(dialog, "lsvAddress").Items.Cast<ListViewItem>().Single(item => item.Text == field);
-            row.SubItems.Add(Ui.Get<ListView>(dialog, "lsvCsvData").Items[column].Text);
-            row.SubItems.Add(column.ToString());
+            ListView fields = Ui.Get<ListView>(dialog, "lsvAddress");
+            Rectangle row = fields.Items.Cast<ListViewItem>().Single(item => item.Text == field).Bounds;
+            Point over = fields.PointToScreen(new Point(row.Left + 5, row.Top + row.Height / 2));
+            var data = new DataObject(new[] { Ui.Get<ListView>(dialog, "lsvCsvData").Items[column].Text, column.ToString() });
+            var drag = new DragEventArgs(data, 1, over.X, over.Y, DragDropEffects.All, DragDropEffects.Move);
+            foreach (string handler in new[] { "lsvAddress_DragOver", "lsvAddress_DragDrop" })
+            {
+                typeof(SelectCsvDataDlg).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { fields, drag });
+            }
         }
 
         internal static void MapMails(SelectCsvDataDlg dialog)
