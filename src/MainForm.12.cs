@@ -58,11 +58,11 @@ namespace BelnoTo
                             fax.Lineselect = "line1";
                             if (_sInfo.FaxProtocol.Equals("0"))
                             {
-                                fax.Protocol = "ecm";
+                                fax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                fax.Protocol = "g3";
+                                fax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -82,11 +82,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol.Equals("0"))
                             {
-                                fax.Protocol = "ecm";
+                                fax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                fax.Protocol = "g3";
+                                fax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -110,11 +110,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol.Equals("0"))
                             {
-                                fax.Protocol = "ecm";
+                                fax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                fax.Protocol = "g3";
+                                fax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -139,11 +139,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol.Equals("0"))
                             {
-                                fax.Protocol = "ecm";
+                                fax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                fax.Protocol = "g3";
+                                fax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -154,11 +154,11 @@ namespace BelnoTo
                             fax.Lineselect = "line1";
                             if (_sInfo.ComProtocol.Equals("0"))
                             {
-                                fax.Protocol = "g3";
+                                fax.Faxprotocol = "g3";
                             }
                             else
                             {
-                                fax.Protocol = "g4";
+                                fax.Faxprotocol = "g4";
                             }
                             break;
                     }
@@ -281,11 +281,11 @@ namespace BelnoTo
                             ipfax.Lineselect = "auto";
                             if (_sInfo.FaxProtocol_ip.Equals("0"))
                             {
-                                ipfax.Protocol = "ecm";
+                                ipfax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                ipfax.Protocol = "g3";
+                                ipfax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -306,11 +306,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol_ip.Equals("0"))
                             {
-                                ipfax.Protocol = "ecm";
+                                ipfax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                ipfax.Protocol = "g3";
+                                ipfax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -334,11 +334,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol_ip.Equals("0"))
                             {
-                                ipfax.Protocol = "ecm";
+                                ipfax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                ipfax.Protocol = "g3";
+                                ipfax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -365,11 +365,11 @@ namespace BelnoTo
                             }
                             if (_sInfo.FaxProtocol_ip.Equals("0"))
                             {
-                                ipfax.Protocol = "ecm";
+                                ipfax.Faxprotocol = "ecm";
                             }
                             else
                             {
-                                ipfax.Protocol = "g3";
+                                ipfax.Faxprotocol = "g3";
 
                             }
                             break;
@@ -377,11 +377,11 @@ namespace BelnoTo
                             ipfax.Lineselect = "auto";
                             if (_sInfo.ComProtocol_ip.Equals("0"))
                             {
-                                ipfax.Protocol = "g3";
+                                ipfax.Faxprotocol = "g3";
                             }
                             else
                             {
-                                ipfax.Protocol = "g4";
+                                ipfax.Faxprotocol = "g4";
                             }
                             break;
                     }

@@ -27,6 +27,12 @@ namespace BelnoTo
             try
             {
                 this.dgvMain.EditMode = DataGridViewEditMode.EditOnKeystroke;
+                // Mono のグリッドは追加行に入力したセルの CellValueChanged を追加行のまま(値なし)で発生させ、その後に行を確定する。
+                // 確定した行に宛先がなければ、.NET と同じくそのセルの値で宛先を作る
+                if (e.RowIndex < this.dgvMain.RowCount && !this.dgvMain.Rows[e.RowIndex].IsNewRow && this.dgvMain[0, e.RowIndex].Value == null)
+                {
+                    this.dgvMain_CellValueChanged(sender, e);
+                }
             }
             catch (Exception exception)
             {
@@ -39,6 +45,12 @@ namespace BelnoTo
         {
             try
             {
+                // Mono のグリッドは追加行に RowsAdded を発生させず、追加行に入った時にその行でこのイベントを発生させる。
+                // その場合は dgvMain_RowsAdded と同じく種類・宛先表番号を入れる
+                if (this.dgvMain.CurrentCell != null && e.Row.Index == this.dgvMain.CurrentCell.RowIndex)
+                {
+                    this.dgvMain_RowsAdded(sender, null);
+                }
                 this.AllowAddRows();
             }
             catch (Exception exception)

@@ -327,6 +327,11 @@ namespace BelnoTo
                 tsCut.Enabled = selected;
                 tsCopy.Enabled = selected;
                 tsPaste.Enabled = selected;
+                // Mono はセルに入った(dgvMain_CellEnter)後で選択を移すため、移した選択で変更前の値を取り直す
+                if (dgvMain.CurrentCell != null)
+                {
+                    dgvMain_CellEnter(sender, new DataGridViewCellEventArgs(dgvMain.CurrentCell.ColumnIndex, dgvMain.CurrentCell.RowIndex));
+                }
             }
             catch (Exception ex)
             {

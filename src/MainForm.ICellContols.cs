@@ -453,8 +453,9 @@ namespace BelnoTo
                     int selClCnt = 0;
 
                     //入力チェック：セルの座標値取得
+                    // (Mono の追加行の種類セルは null を返すため、null でも比較できる形で種類を見る)
                     if (2 < e.ColumnIndex &&
-                        !(e.ColumnIndex == (5 + j) && dgvMain[1, dgvMain.CurrentCell.RowIndex].Value.ToString().Equals(KIND_GROUP)))
+                        !(e.ColumnIndex == (5 + j) && KIND_GROUP.Equals(dgvMain[1, dgvMain.CurrentCell.RowIndex].Value)))
                     {
                         classNmae = dgvMain[e.ColumnIndex, e.RowIndex].GetType().Name;
                         // Combo-box cells are kept out of this undo list.

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -87,6 +88,25 @@ namespace BelnoTo.Tests
 
                 Assert.Equal("taro@example.com", Cell(form, "ADDRESS_KANA", "2"));
                 Assert.Equal("taro@example.com", taro.Cnread);
+                Assert.Empty(ui.Messages);
+            });
+        }
+
+        [Fact]
+        public void UndoAfterAPasteOntoAnotherCellThanTheOneSelectedBeforePutsBackTheOverwrittenValue()
+        {
+            Open((form, ui) =>
+            {
+                Clipboard.SetText("Ken Sato");
+                // Clicks as Mono makes them: the cell is entered before the selection moves to it.
+                form.dgvMain.CurrentCell = form.dgvMain["ADDRESS", RowOf(form, "2")];
+                form.dgvMain.CurrentCell = form.dgvMain["ADDRESS_NAME", RowOf(form, "1")];
+                MainWindowTests.Click(form, "mnuItemPaste");
+                Assert.Equal("Ken Sato", Cell(form, "ADDRESS_NAME", "1"));
+
+                MainWindowTests.Click(form, "mnuItemBack");
+                Assert.Equal("Head Office Fax", Cell(form, "ADDRESS_NAME", "1"));
+                Assert.Equal("Head Office Fax", MainWindowTests.List(form).GetAddressFromDn("1").Cn);
                 Assert.Empty(ui.Messages);
             });
         }
@@ -211,26 +231,31 @@ namespace BelnoTo.Tests
             });
         }
 
-        [Fact(Skip = "Mono's grid adds its new row without raising RowsAdded, so dgvMain_RowsAdded never fills in its kind and "
-                   + "list number, and the row is still the new row when CellValueChanged runs for its first cell.")]
-        public void TheNewRowOfAKindBecomesAnEntry()
+        [Fact]
+        public void TheNewRowOfAKindBecomesAnEntryThatIsSaved()
         {
-            Open((form, ui) =>
+            string path = MainWindowTests.NewAbk();
+            MainWindowTests.Run((form, ui) =>
             {
-                Combo(form, "tscKind").SelectedItem = "Eメール";
+                Combo(form, "tscKind").SelectedItem = "ファクス";
                 Assert.True(form.dgvMain.AllowUserToAddRows);
                 int row = form.dgvMain.Rows.Count - 1;
 
-                Type(form, form.dgvMain.Columns["ADDRESS_NAME"].Index, row, "Hanako");
-                Type(form, form.dgvMain.Columns["EMAIL_ADDRESS"].Index, row, "hanako@example.com");
+                Type(form, form.dgvMain.Columns["ADDRESS_NAME"].Index, row, "Branch Fax");
+                Type(form, form.dgvMain.Columns["FAX_NO"].Index, row, "0612345678");
 
-                EMailAddress hanako = Assert.IsType<EMailAddress>(MainWindowTests.List(form).GetAddressFromDn("4"));
-                Assert.Equal("Hanako", hanako.Cn);
-                Assert.Equal("hanako@example.com", hanako.MailAddress);
-                Assert.Equal("1", hanako.Subdbid);
-                Assert.Equal("Eメール", form.dgvMain[1, row].Value);
-                Assert.Empty(ui.Messages);
-            });
+                FaxAddress branch = Assert.IsType<FaxAddress>(MainWindowTests.List(form).GetAddressFromDn("4"));
+                Assert.Equal("Branch Fax", branch.Cn);
+                Assert.Equal("0612345678", branch.Dialdata);
+                Assert.Equal("1", branch.Subdbid);
+                Assert.Equal("ファクス", form.dgvMain[1, row].Value);
+                MainWindowTests.Click(form, "mnuItemSave");
+                Assert.Equal(new[] { Message.GetMessage("2003", "1") }, ui.Messages);
+            }, path, MainWindowTests.WithModelChoice("1"));
+
+            string saved = File.ReadAllText(path);
+            string branchEntry = saved.Substring(saved.IndexOf("cn: Branch Fax"));
+            Assert.Contains("faxprotocol: ecm", branchEntry.Substring(0, branchEntry.IndexOf("\n\n")));
         }
 
         [Fact]
