@@ -142,6 +142,7 @@ namespace BelnoTo {
                 getTsPoint.X = toolMain.Width + 20;
                 getTsPoint.Y = toolMain.Location.Y;
                 toolAddress.Location = getTsPoint;
+                FitTopToolStripPanel();
 
                 // 画面のサイズがスクリーンサイズより大きい場合はスクリーンサイズにあわせて表示する
                 ScreenSizeChange();

@@ -661,6 +661,7 @@ namespace BelnoTo
             {
                 //toolMainの表示切り替え
                 toolMain.Visible = mnuItemMainToolBar.Checked;
+                FitTopToolStripPanel();
             }
             catch (Exception ex)
             {
@@ -681,6 +682,7 @@ namespace BelnoTo
             {
                 //toolAddressの表示切り替え
                 toolAddress.Visible = mnuItemAddressToolBar.Checked;
+                FitTopToolStripPanel();
             }
             catch (Exception ex)
             {

@@ -53,6 +53,41 @@ namespace BelnoTo
             }
         }
 
+        /// <summary>ツールバーの起動時の高さ</summary>
+        private int _toolBarHeight;
+
+        /// <summary>
+        /// 上部のツールバー領域をメニューと表示中のツールバーの行の高さに合わせる
+        /// (Mono のツールバー領域は行が二つでも一行分の高さにしかならない)
+        /// </summary>
+        private void FitTopToolStripPanel()
+        {
+            try
+            {
+                DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, GetType().FullName, MethodBase.GetCurrentMethod().Name);
+
+                // Mono は非表示のツールバーの高さも行の高さに数えるため、非表示のツールバーは高さ 0 にし、
+                // 表示する時は起動時の高さに戻す
+                if (_toolBarHeight == 0)
+                {
+                    _toolBarHeight = Math.Max(toolMain.Height, toolAddress.Height);
+                }
+                toolMain.Height = mnuItemMainToolBar.Checked ? _toolBarHeight : 0;
+                toolAddress.Height = mnuItemAddressToolBar.Checked ? _toolBarHeight : 0;
+                toolStripContainer1.TopToolStripPanel.AutoSize = false;
+                toolStripContainer1.TopToolStripPanel.Height = mnuMain.Height + Math.Max(toolMain.Height, toolAddress.Height);
+            }
+            catch (Exception ex)
+            {
+                DebugLog.ExceptionWriteLog(ex, GetType().FullName, MethodBase.GetCurrentMethod().Name);
+                throw;
+            }
+            finally
+            {
+                DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, GetType().FullName, MethodBase.GetCurrentMethod().Name);
+            }
+        }
+
         /// <summary>
         /// 「元に戻す」の記録を消去する
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -144,17 +145,32 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
-        public void TheToolbarItemsHideAndShowTheToolbars()
+        public void TheToolbarItemsHideAndShowTheToolbarsAndTheFiltersStayInSight()
         {
             Run((form, ui) =>
             {
+                ToolStripPanel panel = Ui.Get<ToolStripContainer>(form, "toolStripContainer1").TopToolStripPanel;
+                ToolStrip toolAddress = Ui.Get<ToolStrip>(form, "toolAddress");
+                Action filtersInSight = () =>
+                {
+                    foreach (string combo in new[] { "tscAddressNo", "tscKind" })
+                    {
+                        Rectangle bounds = panel.RectangleToClient(toolAddress.RectangleToScreen(Ui.Get<ToolStripItem>(form, combo).Bounds));
+                        Assert.True(panel.ClientRectangle.Contains(bounds), combo + " " + bounds + " is outside " + panel.ClientRectangle);
+                    }
+                };
+                filtersInSight();
+
                 Click(form, "mnuItemMainToolBar");
                 Click(form, "mnuItemAddressToolBar");
                 Assert.False(Ui.Get<ToolStrip>(form, "toolMain").Visible);
-                Assert.False(Ui.Get<ToolStrip>(form, "toolAddress").Visible);
+                Assert.False(toolAddress.Visible);
+                Assert.Equal(Ui.Get<MenuStrip>(form, "mnuMain").Height, panel.Height);
 
                 Click(form, "mnuItemMainToolBar");
+                Click(form, "mnuItemAddressToolBar");
                 Assert.True(Ui.Get<ToolStrip>(form, "toolMain").Visible);
+                filtersInSight();
             });
         }
 
