@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace BelnoTo
 {
@@ -204,26 +205,18 @@ namespace BelnoTo
         /// <param name="cellVal"></param>
         public void replaceString(String findVal, String replaceVal, ref String cellVal)
         {
-            // Only two casings of findVal are folded: all upper and all lower. After that, the
-            // lowercase form is replaced.
+            // Like the search, findVal matches ignoring case, in any casing, and each match is
+            // replaced.
             try
             {
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, GetType().FullName, MethodBase.GetCurrentMethod().Name);
 
-                // パターンを作る
-                String findVal2 = findVal.ToUpper();
-                String findVal3 = findVal.ToLower();
-
-                // 大文字を小文字にそろえる
-                cellVal = cellVal.Replace(findVal2, findVal3);
-
                 // 置換
-                cellVal = cellVal.Replace(findVal3, replaceVal);
+                cellVal = Regex.Replace(cellVal, Regex.Escape(findVal), replaceVal.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             catch
             {
-                // Exceptions go to the caller without a dialog, unlike the search methods. An
-                // empty findVal makes String.Replace throw.
+                // Exceptions go to the caller without a dialog, unlike the search methods.
                 throw;
             }
             finally

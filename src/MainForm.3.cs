@@ -840,6 +840,7 @@ namespace BelnoTo {
                 if (!MaxMemberCheck()) {
                     return;
                 }
+                var countBeforeImport = _addrList.GetCountAll();
 
                 var fileDialog = new OpenFileDialog();
                 fileDialog.Filter =
@@ -983,6 +984,10 @@ namespace BelnoTo {
                 dgvMain.Rows.Clear();
                 SetAddresList();
                 SetFormItem(1);
+                // 宛先を追加したインポートは変更として扱う
+                if (countBeforeImport < _addrList.GetCountAll()) {
+                    EditMode();
+                }
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, GetType().FullName, MethodBase.GetCurrentMethod().Name);
             } catch (Exception ex) {

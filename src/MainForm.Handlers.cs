@@ -235,17 +235,33 @@ namespace BelnoTo
                 for (int i = 0; i < _addrList.GetCountAll(); i++)
                 {
                     Address container = _addrList.GetAddress(i);
+                    int count = -1;
                     if (container.GetType().Equals(typeof(GroupAddress)))
                     {
-                        ((GroupAddress)container).RemoveMember(addr);
+                        GroupAddress group = (GroupAddress)container;
+                        group.RemoveMember(addr);
+                        // 転送先ボックスもメンバー一件と数える(SetAddressListGroup と同じ)
+                        count = group.GetMember().Count + (string.IsNullOrEmpty(group.Localbox) ? 0 : 1);
                     }
                     else if (container.GetType().Equals(typeof(PersonalGroupAddress)))
                     {
                         ((PersonalGroupAddress)container).RemoveMember(addr);
+                        count = ((PersonalGroupAddress)container).GetMember().Count;
                     }
                     else if (container.GetType().Equals(typeof(UserGroupAddress)))
                     {
                         ((UserGroupAddress)container).RemoveMember(addr);
+                        count = ((UserGroupAddress)container).GetMember().Count;
+                    }
+                    // グループの行のメンバー数を表示し直す(ワンタッチ宛先表は一列右)
+                    int col = _addrList.AddrType == CommonUtil.AddressType.OneTouch ? 6 : 5;
+                    for (int k = 0; 0 <= count && k < dgvMain.RowCount; k++)
+                    {
+                        if (container.Dn.Equals(dgvMain[0, k].Value) && !count.ToString().Equals(dgvMain[col, k].Value))
+                        {
+                            _noChange = true;
+                            dgvMain[col, k].Value = count.ToString();
+                        }
                     }
                 }
                 _addrList.RemoveAdress(addr);

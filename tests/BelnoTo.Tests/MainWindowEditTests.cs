@@ -137,6 +137,26 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
+        public void ReplaceAllIgnoresCaseAsTheSearchDoesAndTellsTheRealCount()
+        {
+            Open((form, ui) =>
+            {
+                MainWindowTests.Click(form, "mnuItemReplace");
+                ReplaceDlg replace = Application.OpenForms.OfType<ReplaceDlg>().Single();
+                Ui.Get<TextBox>(replace, "txtFindValue").Text = "YAMADA";
+                Ui.Get<TextBox>(replace, "txtReplaceValue").Text = "Suzuki";
+                ui.Answer = DialogResult.Yes;
+                Ui.Get<Button>(replace, "btnAllReplace").PerformClick();
+                Ui.Get<Button>(replace, "bntCancel").PerformClick();
+
+                Assert.Equal(new[] { Message.GetMessage("3015"), Message.GetMessage("2002", "2") }, ui.Messages);
+                Assert.Equal("Taro Suzuki", Cell(form, "ADDRESS_NAME", "2"));
+                Address taro = MainWindowTests.List(form).GetAddressFromDn("2");
+                Assert.Equal(new[] { "Taro Suzuki", "Suzuki" }, new[] { taro.Cn, taro.Cnread });
+            });
+        }
+
+        [Fact]
         public void ReplaceAllChangesTheCellsAndTheEntriesAndTellsTheCount()
         {
             Open((form, ui) =>
@@ -301,6 +321,8 @@ namespace BelnoTo.Tests
                 Assert.Equal(2, form.dgvMain.Rows.Count);
                 Assert.Null(list.GetAddressFromDn("1"));
                 Assert.DoesNotContain(fax, ((GroupAddress)list.GetAddressFromDn("3")).GetMember());
+                // The group's row shows its new member count.
+                Assert.Equal("1", Cell(form, "ADDRESS", "3"));
             });
         }
 

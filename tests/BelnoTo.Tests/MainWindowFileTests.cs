@@ -196,6 +196,11 @@ namespace BelnoTo.Tests
                 Assert.Equal(6, List(form).GetCountAll());
                 Assert.Equal(new[] { "1", "1", "1", "2", "2", "2" }, Enumerable.Range(0, 6).Select(i => List(form).GetAddress(i).Subdbid).OrderBy(no => no));
                 Assert.Equal(6, form.dgvMain.Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+
+                // The import is a change: closing asks about it.
+                ui.Answer = DialogResult.Yes;
+                Click(form, "mnuItemClose");
+                Assert.Equal(new[] { Message.GetMessage("3018") }, ui.Messages);
             });
         }
 
