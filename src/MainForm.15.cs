@@ -27,9 +27,10 @@ namespace BelnoTo
             try
             {
                 this.dgvMain.EditMode = DataGridViewEditMode.EditOnKeystroke;
-                // Mono のグリッドは追加行に入力したセルの CellValueChanged を追加行のまま(値なし)で発生させ、その後に行を確定する。
-                // 確定した行に宛先がなければ、.NET と同じくそのセルの値で宛先を作る
-                if (e.RowIndex < this.dgvMain.RowCount && !this.dgvMain.Rows[e.RowIndex].IsNewRow && this.dgvMain[0, e.RowIndex].Value == null)
+                // Mono のグリッドは追加行に入力したセルの CellValueChanged を追加行のまま(値なし)で発生させ、編集を終えてから行を確定する。
+                // 確定した行に宛先がなければ、.NET と同じくそのセルの値で宛先を作る(.NET はこの後に CellValueChanged で作る)
+                if (!this.dgvMain.IsCurrentCellInEditMode && e.RowIndex < this.dgvMain.RowCount
+                    && !this.dgvMain.Rows[e.RowIndex].IsNewRow && this.dgvMain[0, e.RowIndex].Value == null)
                 {
                     this.dgvMain_CellValueChanged(sender, e);
                 }

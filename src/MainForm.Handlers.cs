@@ -232,6 +232,8 @@ namespace BelnoTo
                 {
                     return;
                 }
+                // グループの行のメンバー数の列(ワンタッチ宛先表は一列右)
+                int col = _addrList.AddrType == CommonUtil.AddressType.OneTouch ? 6 : 5;
                 for (int i = 0; i < _addrList.GetCountAll(); i++)
                 {
                     Address container = _addrList.GetAddress(i);
@@ -253,8 +255,7 @@ namespace BelnoTo
                         ((UserGroupAddress)container).RemoveMember(addr);
                         count = ((UserGroupAddress)container).GetMember().Count;
                     }
-                    // グループの行のメンバー数を表示し直す(ワンタッチ宛先表は一列右)
-                    int col = _addrList.AddrType == CommonUtil.AddressType.OneTouch ? 6 : 5;
+                    // グループの行のメンバー数を表示し直す
                     for (int k = 0; 0 <= count && k < dgvMain.RowCount; k++)
                     {
                         if (container.Dn.Equals(dgvMain[0, k].Value) && !count.ToString().Equals(dgvMain[col, k].Value))

@@ -137,7 +137,7 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
-        public void ReplaceAllIgnoresCaseAsTheSearchDoesAndTellsTheRealCount()
+        public void ReplaceChangesTheFoundTextIgnoringCaseAsTheSearchDoes()
         {
             Open((form, ui) =>
             {
@@ -145,14 +145,13 @@ namespace BelnoTo.Tests
                 ReplaceDlg replace = Application.OpenForms.OfType<ReplaceDlg>().Single();
                 Ui.Get<TextBox>(replace, "txtFindValue").Text = "YAMADA";
                 Ui.Get<TextBox>(replace, "txtReplaceValue").Text = "Suzuki";
-                ui.Answer = DialogResult.Yes;
-                Ui.Get<Button>(replace, "btnAllReplace").PerformClick();
+                Ui.Get<Button>(replace, "btnNext").PerformClick();
+                Ui.Get<Button>(replace, "btnReplace").PerformClick();
                 Ui.Get<Button>(replace, "bntCancel").PerformClick();
 
-                Assert.Equal(new[] { Message.GetMessage("3015"), Message.GetMessage("2002", "2") }, ui.Messages);
                 Assert.Equal("Taro Suzuki", Cell(form, "ADDRESS_NAME", "2"));
-                Address taro = MainWindowTests.List(form).GetAddressFromDn("2");
-                Assert.Equal(new[] { "Taro Suzuki", "Suzuki" }, new[] { taro.Cn, taro.Cnread });
+                Assert.Equal("Taro Suzuki", MainWindowTests.List(form).GetAddressFromDn("2").Cn);
+                Assert.Empty(ui.Messages);
             });
         }
 
