@@ -485,7 +485,11 @@ namespace BelnoTo
 				// renumbers every entry and moves the groups to the end.
 				if (type == 1)
 				{
-					this.InitFreeDnList(this._addressList.Count + 1);
+					this.InitFreeDnList(1);
+					foreach (Address kept in this._addressList)
+					{
+						this.LockDn(kept.Dn);
+					}
 				}
 				else
 				{
@@ -576,16 +580,16 @@ namespace BelnoTo
 				while (!sortEndFlag)
 				{					
 					int listLength = this._addressList.Count - cnt;
-					// The DN is padded to at least three digits so an ordinal string comparison
-					// orders the numbers: "7" becomes "007" and sorts before "12", which becomes
-					// "012".
-					string tmpLarge = string.Format("{0:000}", int.Parse(this._addressList[listLength].Dn));
+					// The DN is padded to ten digits, the width of the largest int, so an ordinal
+					// string comparison orders the numbers: "7" becomes "0000000007" and sorts
+					// before "12", which becomes "0000000012".
+					string tmpLarge = string.Format("{0:0000000000}", int.Parse(this._addressList[listLength].Dn));
 					bool endFlag = false;	// 終了判定フラグ内
 
 					// listLength-1の位置からsortListの先頭要素迄繰り返す
 					for (int i = listLength - 1; 0 <= i; i--)
 					{
-						string tmpSmall = string.Format("{0:000}", int.Parse(this._addressList[i].Dn));
+						string tmpSmall = string.Format("{0:0000000000}", int.Parse(this._addressList[i].Dn));
 						int judge = string.CompareOrdinal(tmpSmall.ToUpper(), tmpLarge.ToUpper());
 
 						// i+1の値がiの値より小さい場合は入れ替え

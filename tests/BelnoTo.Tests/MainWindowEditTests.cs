@@ -224,6 +224,33 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
+        public void NewAddressTakesTheLowestNumberThatNoOpenedEntryKeeps()
+        {
+            // The group keeps dn 4, so 3 is free when the file is opened.
+            string path = MainWindowTests.NewAbk();
+            File.WriteAllText(path, File.ReadAllText(path).Replace("dn: 3", "dn: 4"));
+            MainWindowTests.Run((form, ui) =>
+            {
+                ui.When<SelectAddressDlg>(dialog =>
+                {
+                    Ui.Get<ComboBox>(dialog, "cmbAddressKind").SelectedItem = "Eメール";
+                    Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                });
+                ui.When<EMailDlg>(dialog =>
+                {
+                    Ui.Get<TextBox>(dialog, "txtName").Text = "Hanako";
+                    Ui.Get<TextBox>(dialog, "txtEMailAddress").Text = "hanako@example.com";
+                    Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                });
+                MainWindowTests.Click(form, "mnuItemAddress");
+
+                Assert.Equal("Hanako", MainWindowTests.List(form).GetAddressFromDn("3").Cn);
+                Assert.Equal("Team", MainWindowTests.List(form).GetAddressFromDn("4").Cn);
+                Assert.Empty(ui.Messages);
+            }, path, MainWindowTests.WithModelChoice("1"));
+        }
+
+        [Fact]
         public void TheContextMenuOfACellAddsAnEMailEntry()
         {
             Open((form, ui) =>
