@@ -391,12 +391,12 @@ namespace BelnoTo
                     return false;
                 }
 
-                // 情報格納用に32767byteのメモリを確保
+                // 情報格納用に32767文字分のメモリを確保
                 memSize = 32767;
                 // The buffer is unmanaged, so every return path after this line frees it
                 // explicitly. An exception thrown between allocation and free goes to the outer
                 // catch without freeing.
-                retBuf = Marshal.AllocCoTaskMem((int)memSize);
+                retBuf = Marshal.AllocCoTaskMem((int)memSize * Marshal.SystemDefaultCharSize);
 
                 // GetPrivateProfileSection reports nSize - 2 when the section does not fit in the
                 // buffer. So a truncated result is treated the same as a missing section (0) and
@@ -829,6 +829,7 @@ namespace BelnoTo
                 {
                     // Only the exact text "UTF-8" selects UTF-8, and any other value writes
                     // Shift_JIS. A null encoding throws here and results in -2.
+                    fs.Seek(0, SeekOrigin.End);
                     if (encoding.Equals("UTF-8"))
                     {
                         //UTF-8
