@@ -178,7 +178,7 @@ namespace BelnoTo
                         fax.Dialdata = "";
                         if (dgvMain[col, row].Value != null)
                         {
-                            fax.Dialdata = dgvMain[col, row].Value.ToString();
+                            fax.Dialdata = dgvMain[col, row].Value.ToString().Trim();
                             dgvMain[col, row].Value = fax.Dialdata;
                         }
                         break;
