@@ -404,15 +404,15 @@ namespace BelnoTo
                                     break;
 
                                 case "USER_NAME":
-                                    if (machineGroup.Pwd.Enable.Equals(0))
+                                    if (machineGroup.UsernameFile[index].Enable.Equals(0))
                                     {
                                         if (index.Equals(1) || index.Equals(3))
                                         {
-                                            machineGroup.Pwd.MaxLength = 128;
+                                            machineGroup.UsernameFile[index].MaxLength = 128;
                                         }
                                         else
                                         {
-                                            machineGroup.Pwd.MaxLength = 24;
+                                            machineGroup.UsernameFile[index].MaxLength = 24;
                                         }
                                     }
                                     // Only smb (index 1) passes true for the user name. The limit
@@ -429,15 +429,15 @@ namespace BelnoTo
                                     break;
 
                                 case "USER_PASS":
-                                    if (machineGroup.Pwd.Enable.Equals(0))
+                                    if (machineGroup.PwdFile[index].Enable.Equals(0))
                                     {
                                         if (index.Equals(1))
                                         {
-                                            machineGroup.Pwd.MaxLength = 14;
+                                            machineGroup.PwdFile[index].MaxLength = 14;
                                         }
                                         else
                                         {
-                                            machineGroup.Pwd.MaxLength = 24;
+                                            machineGroup.PwdFile[index].MaxLength = 24;
                                         }
                                     }
                                     checker = new TextChecker(textBox, machineGroup.PwdFile[index], true);
