@@ -215,6 +215,7 @@ namespace BelnoTo {
                 // the file dialog.
                 if (!string.IsNullOrEmpty(_argFilePath)) {
                     mnuItemOpen_Click(sender, e, true, _argFilePath);
+                    _argFilePath = "";
                 }
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, GetType().FullName, MethodBase.GetCurrentMethod().Name);

@@ -135,6 +135,22 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
+        public void CancellingTheModelOfALaterOpenKeepsTheWindowOfAFileGivenAtStart()
+        {
+            string path = NewAbk();
+
+            Run((form, ui) =>
+            {
+                ui.When(StandardDialog, ChooseFile(path, 1));
+                ui.When<SelectModelDlg>(dialog => Ui.Get<Button>(dialog, "bntCancel").PerformClick());
+                Click(form, "mnuItemOpen");
+
+                Assert.Empty(ui.Messages);
+                Assert.True(form.Visible);
+            }, path, WithModelChoice("1"));
+        }
+
+        [Fact]
         public void OpenReadsACsvAbk()
         {
             string path = NewCsvAbk();
