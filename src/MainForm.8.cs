@@ -537,7 +537,7 @@ namespace BelnoTo
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 
                 if (!(tscKind.SelectedItem.ToString().Equals(KIND_ALL)) && 
-                    !(tscKind.SelectedItem.ToString().Equals(KIND_ALL)))
+                    !(tscKind.SelectedItem.ToString().Equals(CommonUtil.KIND_PERSONALGROUP)))
                 {
                     return;
                 }
@@ -661,7 +661,7 @@ namespace BelnoTo
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 
                 if (!(tscKind.SelectedItem.ToString().Equals(KIND_ALL)) && 
-                    !(tscKind.SelectedItem.ToString().Equals(KIND_ALL)))
+                    !(tscKind.SelectedItem.ToString().Equals(CommonUtil.KIND_USERGROUP)))
                 {
                     return;
                 }
