@@ -686,7 +686,7 @@ namespace BelnoTo
                     ListView listview = (ListView)sender;
 
                     // フォーカスされている項目がクリックされたかどうか、調べる
-                    if (listview.FocusedItem.Index >= 0)
+                    if (listview.FocusedItem != null && listview.FocusedItem.Index >= 0)
                     {
                         // ドラッグ開始位置を覚えておく
                         mouseDownPoint = new Point(e.X, e.Y);
@@ -862,7 +862,7 @@ namespace BelnoTo
                     ListView listview = (ListView)sender;
 
                     // フォーカスされている項目がクリックされたかどうか、調べる
-                    if (listview.FocusedItem.Index >= 0)
+                    if (listview.FocusedItem != null && listview.FocusedItem.Index >= 0)
                     {
                         // ドラッグ開始位置を覚えておく
                         mouseDownPoint = new Point(e.X, e.Y);

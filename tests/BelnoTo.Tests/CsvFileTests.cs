@@ -75,7 +75,17 @@ namespace BelnoTo.Tests
             string path = TestEnvironment.NewFile("mails.csv", Mails, Encoding.Default);
             var ui = new Ui();
 
-            DialogResult result = Import(ui, new SelectCsvDataDlg(list, sInfo, 1, path), "Eメール", MapMails);
+            // A click below the rows of either list, before any row has had the focus, first.
+            DialogResult result = Import(ui, new SelectCsvDataDlg(list, sInfo, 1, path), "Eメール", dialog =>
+            {
+                foreach (string name in new[] { "lsvCsvData", "lsvAddress" })
+                {
+                    ListView view = Ui.Get<ListView>(dialog, name);
+                    typeof(SelectCsvDataDlg).GetMethod(name + "_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(dialog, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 5, view.ClientSize.Height - 5, 0) });
+                }
+                MapMails(dialog);
+            });
 
             Assert.Empty(ui.Messages);
             Assert.Equal(DialogResult.OK, result);
