@@ -27,6 +27,7 @@ namespace BelnoTo
         /// </summary>
         private bool _noChange;
         private bool _accesscodeEnabled;
+        private bool _boxEnabled;
 
         #endregion
 
@@ -217,7 +218,10 @@ namespace BelnoTo
                     // 機種グループ
                     SetAddressType(cmbModel.SelectedValue.ToString());
                     // 宛先表の種類
-                    rdbNormal.Checked = true;
+                    if (rdbNormal.Enabled)
+                    {
+                        rdbNormal.Checked = true;
+                    }
                     // Clears the book number so a Standard choice must be picked again.
                     // SetAddressNoList below rebuilds the list in any case.
                     cmbAddressNoList.SelectedIndex = -1;
@@ -427,6 +431,7 @@ namespace BelnoTo
 
                 // The value comes from group code 92 in SetAddressType, not from any control.
                 _addrList.AccesscodeEnable = _accesscodeEnabled;
+                _addrList.BoxEnable = _boxEnabled;
 
                 // デバッグログ出力
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, GetType().FullName,
@@ -695,7 +700,7 @@ namespace BelnoTo
                     else if (s.Equals("93"))
                     {
                         // メモリボックス
-                        _addrList.BoxEnable = true;
+                        _boxEnabled = true;
                     }
                     else if (s.Equals("96"))
                     {
@@ -1045,6 +1050,7 @@ namespace BelnoTo
 
                 // アクセスコードの設定機器なし
                 _accesscodeEnabled = false;
+                _boxEnabled = false;
 
                 // デバッグログ出力
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, GetType().FullName,
