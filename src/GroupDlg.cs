@@ -552,7 +552,12 @@ namespace BelnoTo
                     Message.ShowMessageDlg("3014");
                     return;
                 }
+                int prevCount = lsvMember.Items.Count;
                 SetAddressList(group);
+                if (prevCount < lsvMember.Items.Count)
+                {
+                    _isUpdate = true;
+                }
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, MethodBase.GetCurrentMethod().Name);
             }

@@ -502,7 +502,11 @@ namespace BelnoTo
 
                 // Rows that are already shown are skipped by Dn in SetAddressList, so only newly
                 // picked members appear.
+                int prevCount = lsvMember.Items.Count;
                 SetAddressList(pg);
+                if (prevCount < lsvMember.Items.Count) {
+                    _isUpdate = true;
+                }
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
             catch (Exception ex)

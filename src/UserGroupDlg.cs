@@ -747,7 +747,12 @@ namespace BelnoTo
 
                 // SetAddressList only appends. Rows whose Dn is already listed are kept as they
                 // are.
+                int prevCount = lsvMember.Items.Count;
                 this.SetAddressList(userGroup);
+                if (prevCount < lsvMember.Items.Count)
+                {
+                    _isUpdate = true;
+                }
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName,
                                                System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -100,5 +100,30 @@ namespace BelnoTo.Tests
             Assert.Equal(new[] { "Head Office", "Taro Yamada" }, MemberNames(userGroup.GetMember()));
             Assert.Same(userGroup, list.GetAddress(2));
         }
+
+        [Fact]
+        public void MembersAddedToAGroupOrUserGroupInItsDetailAreAChange()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            foreach (CommonUtil.AddressType type in new[] { CommonUtil.AddressType.Standard, CommonUtil.AddressType.UserGroup })
+            {
+                AddressList list = ListWithEntries(sInfo, "2", type);
+                Address container = type == CommonUtil.AddressType.Standard
+                    ? (Address)new GroupAddress { Dn = "3", Subdbid = "1", Cn = "Team" }
+                    : new UserGroupAddress { Dn = "3", Subdbid = "1", UserGroupName = "Sales", PersonalID = "S01" };
+                list.AddAdress(container);
+                Form dialog = type == CommonUtil.AddressType.Standard
+                    ? (Form)new GroupDlg(list, (GroupAddress)container, sInfo, "2", false)
+                    : new UserGroupDlg(list, (UserGroupAddress)container, sInfo, "2", false);
+                var ui = new Ui();
+                ui.When<AddressListDlg>(PickAll);
+
+                DialogResult result = ui.ShowAndPress(dialog, "btnOK", () => Ui.Get<Button>(dialog, "btnAdd").PerformClick());
+
+                Assert.Empty(ui.Messages);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.True((bool)dialog.GetType().GetProperty("IsUpdate").GetValue(dialog));
+            }
+        }
     }
 }
