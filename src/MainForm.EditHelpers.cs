@@ -94,8 +94,8 @@ namespace BelnoTo
                             // Personal books hold group entries plus members: total = groups +
                             // groups * members per group. With 10 groups of 5 members the limit is
                             // 10 + 10*5 = 60 rows.
-                            int num2 = int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonal) + (int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonal) * int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonalMember));
-                            if ((num2 - 1) <= this._addrList.GetCountAll())
+                            int maxRows = int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonal) + (int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonal) * int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountPersonalMember));
+                            if ((maxRows - 1) <= this._addrList.GetCountAll())
                             {
                                 flag = false;
                             }
@@ -295,8 +295,8 @@ namespace BelnoTo
                         }
                         if (!flag)
                         {
-                            int num5 = this.dgvMain.RowCount - 1;
-                            for (int i = 0; i <= num5; i++)
+                            int lastRow = this.dgvMain.RowCount - 1;
+                            for (int i = 0; i <= lastRow; i++)
                             {
                                 // After the Dn lookup, the grid is also scanned for the same
                                 // displayed value in another row. This catches duplicates that are
@@ -401,13 +401,13 @@ namespace BelnoTo
                         addr.Accesscode = "";
                         if ((this.dgvMain[col, row].Value != null) && !string.IsNullOrEmpty(this.dgvMain[col, row].Value.ToString()))
                         {
-                            int num3 = 0;
+                            int accessCode = 0;
                             // A numeric access code is normalised through int parsing, so "0012"
                             // becomes "12". Any other text is kept as typed. The cell is then
                             // rewritten to show the stored form when that differs.
-                            if (int.TryParse(this.dgvMain[col, row].Value.ToString(), out num3))
+                            if (int.TryParse(this.dgvMain[col, row].Value.ToString(), out accessCode))
                             {
-                                addr.Accesscode = num3.ToString();
+                                addr.Accesscode = accessCode.ToString();
                             }
                             else
                             {
@@ -499,55 +499,54 @@ namespace BelnoTo
         {
             try
             {
-                int num;
-                string str;
-                string str2;
-                string str3;
+                int maxOneTouch;
+                string result;
+                string candidate;
+                string newRowDn;
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, MethodInfo.GetCurrentMethod().Name);
-                num = int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountOneTouch);
-                str = "";
-                str2 = "1";
-                str3 = "";
+                maxOneTouch = int.Parse(this._sInfo.GetMachineGroup(this._addrList.MachineId).MaxAddressCountOneTouch);
+                result = "";
+                candidate = "1";
+                newRowDn = "";
                 // The pending new row already holds a proposed one-touch number. It is excluded so
                 // the same number is not handed out twice.
                 if ((0 < this.dgvMain.RowCount) && this.dgvMain.Rows[this.dgvMain.RowCount - 1].IsNewRow)
                 {
-                    str3 = int.Parse(this.dgvMain[2, this.dgvMain.RowCount - 1].Value.ToString().Replace("ﾜﾝﾀｯﾁ", "")).ToString();
+                    newRowDn = int.Parse(this.dgvMain[2, this.dgvMain.RowCount - 1].Value.ToString().Replace("ﾜﾝﾀｯﾁ", "")).ToString();
                 }
-                for (int num3 = this.dgvMain.Rows.Count - 1; num3 >= 0; num3--)
+                for (int rowIndex = this.dgvMain.Rows.Count - 1; rowIndex >= 0; rowIndex--)
                 {
                     // The search runs from the last row upward and stops at the first row of the
                     // selected kind, or at any row when "all" is selected. It proposes that row's
                     // number + 1.
-                    if (this.dgvMain[1, num3].Value.ToString().Equals(this.tscKind.SelectedItem.ToString()) || this.tscKind.SelectedItem.Equals(this.KIND_ALL))
+                    if (this.dgvMain[1, rowIndex].Value.ToString().Equals(this.tscKind.SelectedItem.ToString()) || this.tscKind.SelectedItem.Equals(this.KIND_ALL))
                     {
-                        str2 = (int.Parse(this.dgvMain[2, num3].Value.ToString().Replace("ﾜﾝﾀｯﾁ", "")) + 1).ToString();
+                        candidate = (int.Parse(this.dgvMain[2, rowIndex].Value.ToString().Replace("ﾜﾝﾀｯﾁ", "")) + 1).ToString();
                         // The next number is accepted only if it is within the machine limit, not
                         // already used, and not the new row's number. Otherwise it falls through
                         // to the scan below.
-                        if (!((num < int.Parse(str2)) || (this._addrList.GetAddressFromDn(str2) != null) || str3.Equals(str2)))
+                        if (!((maxOneTouch < int.Parse(candidate)) || (this._addrList.GetAddressFromDn(candidate) != null) || newRowDn.Equals(candidate)))
                         {
-                            str = str2;
+                            result = candidate;
                         }
                         break;
                     }
                 }
-                if (string.IsNullOrEmpty(str))
+                if (string.IsNullOrEmpty(result))
                 {
                     // Fallback: take the lowest free number from 1 up to the limit. An empty
                     // string means every slot is taken.
-                    int num4 = num;
-                    for (int i = 1; i <= num4; i++)
+                    for (int i = 1; i <= maxOneTouch; i++)
                     {
-                        str2 = i.ToString();
-                        if ((this._addrList.GetAddressFromDn(str2) == null) && !str3.Equals(str2))
+                        candidate = i.ToString();
+                        if ((this._addrList.GetAddressFromDn(candidate) == null) && !newRowDn.Equals(candidate))
                         {
-                            str = str2;
+                            result = candidate;
                             break;
                         }
                     }
                 }
-                return str;
+                return result;
             }
             catch
             {
@@ -566,35 +565,34 @@ namespace BelnoTo
 
         private string GetNormalDn(string replaceStr)
         {
-            string str;
-            int num2;
-            string str2;
+            string subdbid;
+            int rowIndex;
             try
             {
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.In, this.GetType().FullName, MethodInfo.GetCurrentMethod().Name);
-                str = this._addrList.AddressNo;
+                subdbid = this._addrList.AddressNo;
                 if (0 < this.dgvMain.RowCount)
                 {
                     // A positive list index is used directly as the sub-id. This relies on the
                     // combo entries being ordered so that index n stands for list n.
                     if (0 < this.tscAddressNo.SelectedIndex)
                     {
-                        str = this.tscAddressNo.SelectedIndex.ToString();
+                        subdbid = this.tscAddressNo.SelectedIndex.ToString();
                     }
                     else if (this.tscAddressNo.SelectedIndex.Equals(0))
                     {
                         // The search starts at RowCount - 2 to skip the new-row placeholder at the
                         // end.
-                        for (num2 = this.dgvMain.Rows.Count - 2; num2 >= 0; num2 += -1)
+                        for (rowIndex = this.dgvMain.Rows.Count - 2; rowIndex >= 0; rowIndex--)
                         {
-                            if (this.dgvMain[1, num2].Value.ToString().Equals(this.tscKind.SelectedItem.ToString()))
+                            if (this.dgvMain[1, rowIndex].Value.ToString().Equals(this.tscKind.SelectedItem.ToString()))
                             {
-                                if (this.dgvMain[2, num2].Value.ToString().Equals(CommonUtil.ADDRESSLISTNO_TEXT_ADMIN))
+                                if (this.dgvMain[2, rowIndex].Value.ToString().Equals(CommonUtil.ADDRESSLISTNO_TEXT_ADMIN))
                                 {
-                                    str = "11";
+                                    subdbid = "11";
                                     break;
                                 }
-                                str = this.dgvMain[2, num2].Value.ToString().Replace(replaceStr, "");
+                                subdbid = this.dgvMain[2, rowIndex].Value.ToString().Replace(replaceStr, "");
                                 break;
                             }
                         }
@@ -613,7 +611,6 @@ namespace BelnoTo
                         }
                     }
                 }
-                str2 = str;
             }
             catch
             {
@@ -623,7 +620,7 @@ namespace BelnoTo
             {
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, MethodInfo.GetCurrentMethod().Name);
             }
-            return str2;
+            return subdbid;
         }
 
         private void EditMode()
@@ -721,30 +718,30 @@ namespace BelnoTo
                 string str = "";
                 // Filter indexes 0 to 2 are header-checked. Any other index returns false without
                 // reading the file.
-                if ((filterIndex == 0) || (filterIndex == 1) || (filterIndex == 2))
+                if ((filterIndex == 0) || (filterIndex == (int) CommonUtil.SelectFileType.ABK) || (filterIndex == (int) CommonUtil.SelectFileType.CSVABK))
                 {
                     string s = "Canon AddressBook";
-                    if ((filterIndex == 0) || (filterIndex == 2))
+                    if ((filterIndex == 0) || (filterIndex == (int) CommonUtil.SelectFileType.CSVABK))
                     {
                         // The program's own CSV writer names itself differently (CSVABKFile FIRST_ROW_COMMENT),
                         // so only the common "AddressBook CSV" part is required.
                         s = "AddressBook CSV";
                     }
-                    bool flag2 = true;
-                    bool flag3 = true;
+                    bool firstLine = true;
+                    bool emptyFile = true;
                     while (reader.Peek() > -1)
                     {
-                        flag3 = false;
+                        emptyFile = false;
                         str = reader.ReadLine();
                         // A file whose first read leaves it at its end with an empty line is
                         // rejected as having no header.
-                        if (flag2 && (reader.EndOfStream && string.IsNullOrEmpty(str)))
+                        if (firstLine && (reader.EndOfStream && string.IsNullOrEmpty(str)))
                         {
                             Message.ShowMessageDlg("9008");
                             flag = true;
                             break;
                         }
-                        if (flag2)
+                        if (firstLine)
                         {
                             if (!CommonUtil.HasString(str, s))
                             {
@@ -766,11 +763,11 @@ namespace BelnoTo
                             {
                                 if (filterIndex == 0)
                                     {
-                                        filterIndex = 2;
+                                        filterIndex = (int) CommonUtil.SelectFileType.CSVABK;
                                     }
                             }
                         }
-                        flag2 = false;
+                        firstLine = false;
                         if (!reader.EndOfStream && !string.IsNullOrEmpty(str))
                         {
                             if (CommonUtil.HasString(str, s))
@@ -801,7 +798,7 @@ namespace BelnoTo
                                         flag = true;
                                         break;
                                     }
-                                    if (filterIndex == 1)
+                                    if (filterIndex == (int) CommonUtil.SelectFileType.ABK)
                                     {
                                         // The rejection fires only when "CharSet:", "SJIS" and
                                         // "UTF-8" are all absent. Anything that lacks SJIS is
@@ -814,7 +811,7 @@ namespace BelnoTo
                                         }
                                         charSet = CommonUtil.HasString(str, "SJIS") ? "SJIS" : "UTF-8";
                                     }
-                                    else if (filterIndex == 2)
+                                    else if (filterIndex == (int) CommonUtil.SelectFileType.CSVABK)
                                     {
                                         // Filter 2 always ends up as UTF-8, even if the charset
                                         // line names another encoding.
@@ -829,7 +826,7 @@ namespace BelnoTo
                                 }
                                 else
                                 {
-                                    if (filterIndex == 1)
+                                    if (filterIndex == (int) CommonUtil.SelectFileType.ABK)
                                     {
                                         if (!CommonUtil.HasString(str, "CharSet:") && ((!CommonUtil.HasString(str, "SJIS") && !CommonUtil.HasString(str, "UTF-8"))))
                                         {
@@ -840,7 +837,7 @@ namespace BelnoTo
                                         charSet = CommonUtil.HasString(str, "SJIS") ? "SJIS" : "UTF-8";
                                         continue;
                                     }
-                                    if (filterIndex == 2)
+                                    if (filterIndex == (int) CommonUtil.SelectFileType.CSVABK)
                                     {
                                         if (!CommonUtil.HasString(str, "CharSet:") && !CommonUtil.HasString(str, "UTF-8"))
                                         {
@@ -859,8 +856,8 @@ namespace BelnoTo
                             }
                         }
                     }
-                    // flag3 is still true only when the loop never ran, which means an empty file.
-                    if (flag3)
+                    // emptyFile is still true only when the loop never ran, which means an empty file.
+                    if (emptyFile)
                     {
                         Message.ShowMessageDlg("9008");
                         flag = true;
@@ -922,18 +919,18 @@ namespace BelnoTo
                             {
                                 // The undo arrays are sized once, as lines × tabs, with a null
                                 // array counting as 1. A 3-line, 4-column paste gives 12 slots.
-                                int num3 = 1;
+                                int lineCount = 1;
                                 if (lineArr != null)
                                 {
-                                    num3 = lineArr.Length;
+                                    lineCount = lineArr.Length;
                                 }
-                                int num4 = 1;
+                                int columnCount = 1;
                                 if (tabArr != null)
                                 {
-                                    num4 = tabArr.Length;
+                                    columnCount = tabArr.Length;
                                 }
-                                this.m_pUndo = new Point[num3 * num4];
-                                this.m_undoVal = new string[num3 * num4];
+                                this.m_pUndo = new Point[lineCount * columnCount];
+                                this.m_undoVal = new string[lineCount * columnCount];
                             }
                             while (this.m_pUndo.Length > index)
                             {
@@ -1015,8 +1012,8 @@ namespace BelnoTo
             try
             {
                 int num = 0;
-                int num3 = this.dgvMain.SelectedCells.Count - 1;
-                for (int i = 0; i <= num3; i++)
+                int lastIndex = this.dgvMain.SelectedCells.Count - 1;
+                for (int i = 0; i <= lastIndex; i++)
                 {
                     DataGridViewCell cell = this.dgvMain.SelectedCells[i];
                     // Only editable, non-combo cells that hold text are counted.

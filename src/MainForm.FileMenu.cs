@@ -437,7 +437,7 @@ namespace BelnoTo {
                     // type: type 1 maps to filter 1, anything else starts at 0. InitFileReadChk
                     // may change it.
                     if (GetFileType(filePath) == 1) {
-                        filterIndex = 1;
+                        filterIndex = (int) CommonUtil.SelectFileType.ABK;
                     }
                 } else {
                     var fileDialog = new OpenFileDialog();
