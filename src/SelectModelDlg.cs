@@ -207,10 +207,10 @@ namespace BelnoTo
                     return;
                 }
 
-                int value_0;
+                int modelGroupId;
                 // The reset is skipped when SelectedValue isn't a numeric ID, as during binding in
                 // SetModelList. The number list is still rebuilt below.
-                if (int.TryParse(cmbModel.SelectedValue.ToString(), out value_0))
+                if (int.TryParse(cmbModel.SelectedValue.ToString(), out modelGroupId))
                 {
                     // 機種グループのデフォルトで初期化する
                     _preScreen = "0";
