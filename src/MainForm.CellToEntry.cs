@@ -344,10 +344,9 @@ namespace BelnoTo
                             break;
                         case CommonUtil.SendModel.IpFax4:
                             ipfax.Lineselect = "auto";
-                            // IpFax4 accepts lines 2 to 8. Its auto branch tests LineSelect, not
-                            // LineSelect_ip. Because the default is already auto, either way the
-                            // result is auto.
-                            if (_sInfo.LineSelect_ip.Equals("2") ||
+                            // IpFax4 accepts lines 1 to 8.
+                            if (_sInfo.LineSelect_ip.Equals("1") ||
+                                _sInfo.LineSelect_ip.Equals("2") ||
                                 _sInfo.LineSelect_ip.Equals("3") ||
                                 _sInfo.LineSelect_ip.Equals("4") ||
                                 _sInfo.LineSelect_ip.Equals("5") ||
@@ -358,7 +357,7 @@ namespace BelnoTo
                                 ipfax.Lineselect = "line" + _sInfo.LineSelect_ip;
 
                             }
-                            else if (_sInfo.LineSelect.Equals("9"))
+                            else if (_sInfo.LineSelect_ip.Equals("9"))
                             {
                                 ipfax.Lineselect = "auto";
 

@@ -232,6 +232,7 @@ namespace BelnoTo
                                 //実行しますか？
                                 if (Message.ShowMessageDlg("1002").Equals(DialogResult.No))
                                 {
+                                    _noChangedAddressNoList = true;
                                     dgvMain[2, e.RowIndex].Value = m_oldAddrNo;
                                     return;
                                 }
@@ -1019,7 +1020,7 @@ namespace BelnoTo
                                 }
 
                                 //パスワード入力フラグ
-                                fi.Pwdinputflag = CommonUtil.IsTrueSIVal(_sInfo.PwdInputFlag).ToString();
+                                fi.Pwdinputflag = CommonUtil.ConvertToString(CommonUtil.IsTrueSIVal(_sInfo.PwdInputFlag));
 
                                 if ((_addrList.AddrType != CommonUtil.AddressType.OneTouch) && _addrList.AccesscodeEnable)
                                 {

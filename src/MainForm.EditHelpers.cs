@@ -50,7 +50,7 @@ namespace BelnoTo
                 // その場合は dgvMain_RowsAdded と同じく種類・宛先表番号を入れる
                 if (this.dgvMain.CurrentCell != null && e.Row.Index == this.dgvMain.CurrentCell.RowIndex)
                 {
-                    this.dgvMain_RowsAdded(sender, null);
+                    this.dgvMain_RowsAdded(sender, new DataGridViewRowsAddedEventArgs(e.Row.Index, 1));
                 }
                 this.AllowAddRows();
             }
@@ -204,6 +204,9 @@ namespace BelnoTo
                     this.SetAddressListFile(address5, 0, address5.Subdbid, -1);
                     this._addrList.AddAdress(address5);
                 }
+                this.SetFormItem(1);
+                this.EditMode();
+                this.AllowAddRows();
             }
             catch (Exception exception)
             {

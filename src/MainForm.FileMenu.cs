@@ -556,9 +556,8 @@ namespace BelnoTo {
                             logDlg.ImportResultShow(ImportLog._logFilePath);
                             logDlg.Show(this);
 
-                            // Set after a successful pass; the loop ends here because pResult is
-                            // now true.
-                            cFlg = "2";
+                            settsbNewFileCollection(_addrList);
+                            tscAddressNo.SelectedIndex = 0;
                         } else if (mdResult.Equals(DialogResult.Cancel)) // キャンセル
                         {
                             tscAddressNo.SelectedIndex = 0;
@@ -581,6 +580,7 @@ namespace BelnoTo {
                         } else if (mdResult.Equals(DialogResult.Abort)) // 戻る
                         {
                             _addrList.ClearAddress();
+                            cFlg = "2";
                         }
                     }
                 } else if (filterIndex == (int) CommonUtil.SelectFileType.ABK || filterIndex == (int) CommonUtil.SelectFileType.CSVABK) {

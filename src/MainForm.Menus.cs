@@ -487,9 +487,13 @@ namespace BelnoTo
                     if (0 <= val.IndexOf("\r\n"))
                     {
                         // CRLF is folded to a lone CR so the text can be split on one character.
-                        // With clipboard text ending in a line break the last element is an empty
-                        // string, and it is still passed to CellPaste as a row.
+                        // A line break at the end of the text (as a spreadsheet copies cells)
+                        // ends the last line and starts no row of its own.
                         val = val.Replace("\r\n", "\r");
+                        if (val.EndsWith("\r"))
+                        {
+                            val = val.Remove(val.Length - 1);
+                        }
                         string[] valRow = val.Split('\r');
                         // Rows are anchored at the top-left selected cell, not at the focused
                         // cell, so a block pastes the same whatever corner the selection was made

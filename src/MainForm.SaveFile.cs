@@ -503,7 +503,7 @@ namespace BelnoTo
                 addrList.AddressBookName = txtAddrTitle.Text;
 
                 // ファイルの書込み
-                if (System.IO.Path.GetExtension(fileName).Equals(".abk"))
+                if (GetFileType(fileName) != 2)
                 {
                     ABKFile file = new ABKFile();
                     // Unlike the CSV branch, the ABK branch does not delete an existing file

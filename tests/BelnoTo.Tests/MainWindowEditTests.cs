@@ -273,6 +273,7 @@ namespace BelnoTo.Tests
                 EMailAddress jiro = Assert.IsType<EMailAddress>(MainWindowTests.List(form).GetAddressFromDn("4"));
                 Assert.Equal("jiro@example.com", jiro.MailAddress);
                 Assert.Equal("Jiro", Cell(form, "ADDRESS_NAME", "4"));
+                Assert.EndsWith(" *]", form.Text);
                 Assert.Empty(ui.Messages);
             });
         }
@@ -302,6 +303,80 @@ namespace BelnoTo.Tests
             string saved = File.ReadAllText(path);
             string branchEntry = saved.Substring(saved.IndexOf("cn: Branch Fax"));
             Assert.Contains("faxprotocol: ecm", branchEntry.Substring(0, branchEntry.IndexOf("\n\n")));
+        }
+
+        [Fact]
+        public void PastingSpreadsheetCellsChangesOnlyTheRowsTheTextHolds()
+        {
+            Open((form, ui) =>
+            {
+                string third = (string)form.dgvMain["ADDRESS_NAME", 2].Value;
+                Clipboard.SetText("Aaa\r\nBbb\r\n");
+                Select(form, "ADDRESS_NAME", (string)form.dgvMain[0, 0].Value);
+                MainWindowTests.Click(form, "mnuItemPaste");
+
+                Assert.Equal(new[] { "Aaa", "Bbb", third }, Enumerable.Range(0, 3).Select(row => (string)form.dgvMain["ADDRESS_NAME", row].Value));
+                Assert.Equal(third, MainWindowTests.List(form).GetAddressFromDn((string)form.dgvMain[0, 2].Value).Cn);
+                Assert.Empty(ui.Messages);
+            });
+        }
+
+        [Fact]
+        public void DecliningTheListNumberChangeOfAGroupMemberLeavesTheListUnchanged()
+        {
+            Open((form, ui) =>
+            {
+                Select(form, "ADDRESS_LIST_NO", "2");
+                ui.Answer = DialogResult.No;
+                form.dgvMain["ADDRESS_LIST_NO", RowOf(form, "2")].Value = "宛先表2";
+                ui.Answer = DialogResult.Yes;
+
+                Assert.Equal(Message.GetMessage("1002"), ui.Messages.Last());
+                Assert.Equal("宛先表1", Cell(form, "ADDRESS_LIST_NO", "2"));
+                Assert.Equal("1", MainWindowTests.List(form).GetAddressFromDn("2").Subdbid);
+                Assert.DoesNotContain("*", form.Text);
+            });
+        }
+
+        [Fact]
+        public void ANewIPFaxRowOnTheEightLineModelTakesTheLineOfTheSettings()
+        {
+            var choice = new Ui();
+            choice.When<SelectModelDlg>(dialog =>
+            {
+                Ui.Get<ComboBox>(dialog, "cmbModel").SelectedValue = "2";
+                Ui.Get<RadioButton>(dialog, "rdbNormal").Checked = true;
+                Ui.Get<ComboBox>(dialog, "cmbAddressNoList").SelectedIndex = 0;
+                Ui.Get<CheckBox>(dialog, "chbIpfax").Checked = true;
+                Ui.Get<ComboBox>(dialog, "cmbIpfax").SelectedValue = "63";
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            });
+            MainWindowTests.Run((form, ui) =>
+            {
+                // 標準設定's IP-fax line: 回線1.
+                typeof(SettingInfo).GetProperty("LineSelect_ip").SetValue(Ui.Get<SettingInfo>(form, "_sInfo"), "1");
+                Combo(form, "tscKind").SelectedItem = "IPファクス";
+                Type(form, form.dgvMain.Columns["ADDRESS_NAME"].Index, form.dgvMain.Rows.Count - 1, "Branch IP");
+
+                Assert.Equal("line1", Assert.IsType<IPFaxAddress>(MainWindowTests.List(form).GetAddressFromDn("4")).Lineselect);
+                Assert.Empty(ui.Messages);
+            }, MainWindowTests.NewAbk(), choice);
+        }
+
+        [Fact]
+        public void ANewFileRowGetsItsProtocolAndStoresThePasswordFlagAsTheFileDialogDoes()
+        {
+            MainWindowTests.Run((form, ui) =>
+            {
+                Combo(form, "tscKind").SelectedItem = "ファイル";
+                int row = form.dgvMain.Rows.Count - 1;
+                Type(form, form.dgvMain.Columns["ADDRESS_NAME"].Index, row, "Share");
+
+                Assert.Empty(ui.Messages);
+                Assert.NotNull(form.dgvMain["PROTOCOL", row].Value);
+                FileAddress share = Assert.IsType<FileAddress>(MainWindowTests.List(form).GetAddressFromDn("4"));
+                Assert.Contains(share.Pwdinputflag, new[] { "false", "true" });
+            }, MainWindowTests.NewAbk(), MainWindowTests.WithModelChoice("2"));
         }
 
         [Fact]

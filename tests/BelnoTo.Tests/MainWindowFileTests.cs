@@ -188,7 +188,43 @@ namespace BelnoTo.Tests
                 Assert.Equal("EMailAddress|Taro Yamada|ﾀﾛｳ|taro@example.com|false\n"
                            + "EMailAddress|Hanako Sato|ﾊﾅｺ|hanako@example.com|false\n", AbkFileTests.Describe(List(form)));
                 Assert.Equal(2, form.dgvMain.Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+                // The list-number filter offers the lists of the chosen model.
+                ToolStripComboBox listNo = Ui.Get<ToolStripComboBox>(form, "tscAddressNo");
+                Assert.Equal(0, listNo.SelectedIndex);
+                Assert.Contains("宛先表1", listNo.Items.Cast<string>());
             });
+        }
+
+        [Fact]
+        public void BackInTheWizardOfAPlainCsvOpenShowsTheModelChoicesAgain()
+        {
+            string path = TestEnvironment.NewFile("mails.csv", CsvFileTests.Mails, Encoding.Default);
+            int listIndex = -1;
+            bool fax = true;
+
+            Run((form, ui) =>
+            {
+                ui.When(StandardDialog, ChooseFile(path, 3));
+                ui.When<SelectModelDlg>(dialog =>
+                {
+                    Ui.Get<ComboBox>(dialog, "cmbModel").SelectedValue = "2";
+                    Ui.Get<RadioButton>(dialog, "rdbNormal").Checked = true;
+                    Ui.Get<ComboBox>(dialog, "cmbAddressNoList").SelectedIndex = 2;
+                    Ui.Get<CheckBox>(dialog, "chbFax").Checked = false;
+                    Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                });
+                ui.When<SelectCsvDataDlg>(dialog => Ui.Get<Button>(dialog, "btnBack").PerformClick());
+                ui.When<SelectModelDlg>(dialog =>
+                {
+                    listIndex = Ui.Get<ComboBox>(dialog, "cmbAddressNoList").SelectedIndex;
+                    fax = Ui.Get<CheckBox>(dialog, "chbFax").Checked;
+                    Ui.Get<Button>(dialog, "bntCancel").PerformClick();
+                });
+                Click(form, "mnuItemOpen");
+            });
+
+            Assert.Equal(2, listIndex);
+            Assert.False(fax);
         }
 
         [Fact]
@@ -240,6 +276,22 @@ namespace BelnoTo.Tests
 
             Assert.Contains(entries, entry => entry.Contains("|Taro Suzuki|"));
             Assert.Equal(entries, ReadBack(path));
+        }
+
+        [Fact]
+        public void SaveWritesAnAbkWithACapitalExtensionAsAbk()
+        {
+            string path = Path.Combine(NewFolder(), "BOOK.ABK");
+            File.Copy(NewAbk(), path);
+
+            Run((form, ui) =>
+            {
+                Open(form, ui, path, 1);
+                Rename(form, "Taro Suzuki");
+                Click(form, "mnuItemSave");
+            });
+
+            Assert.Contains(ReadBack(path), entry => entry.Contains("|Taro Suzuki|"));
         }
 
         [Fact]
