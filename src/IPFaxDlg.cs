@@ -1598,8 +1598,9 @@ namespace BelnoTo
         
                
                 // One-touch entries use the short name and never an access code. Other address
-                // types hide the short name and show the access code box, which is enabled only
-                // when the machine group lists access code support and its own rule allows it.
+                // types hide the short name; personal and user-group entries also hide the access
+                // code box, the rest show it, enabled only when the machine group lists access
+                // code support and its own rule allows it.
                 if (this._AddrType == CommonUtil.AddressType.OneTouch) 
                 {
                     this.lblLine1.Visible = false;
@@ -1628,6 +1629,14 @@ namespace BelnoTo
                     }
                     this.txtAccessNo.Visible = true;
                     this.lblAccessNo.Visible = this.txtAccessNo.Visible;
+                    // Personal and user-group entries never carry an access number.
+                    if ((this._AddrType == CommonUtil.AddressType.Personal)
+                        || (this._AddrType == CommonUtil.AddressType.UserGroup))
+                    {
+                        this.lblAccessNo.Visible = false;
+                        this.txtAccessNo.Visible = false;
+                        this.txtAccessNo.Enabled = false;
+                    }
                 }
                 // The three handlers are attached only here, after every selection above has been
                 // set, so filling the combos during load does not run them. The direct call below

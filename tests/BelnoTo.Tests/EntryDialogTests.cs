@@ -96,6 +96,31 @@ namespace BelnoTo.Tests
             Assert.Equal("0612345678", ipfax.Dialdata);
         }
 
+        [Theory]
+        [InlineData(CommonUtil.AddressType.Personal)]
+        [InlineData(CommonUtil.AddressType.UserGroup)]
+        public void AnIPFaxEntryInAPersonalOrUserGroupListGetsNoAccessNumber(CommonUtil.AddressType type)
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            var ipfax = new IPFaxAddress();
+            var dialog = new IPFaxDlg(ipfax, sInfo, "2", 1, type, true);
+
+            DialogResult result = new Ui().ShowAndPress(dialog, "btnOK", () =>
+            {
+                Ui.Get<TextBox>(dialog, "txtName").Text = "Branch";
+                Ui.Get<TextBox>(dialog, "txtFaxNoUri").Text = "0612345678";
+                TextBox accessNo = Ui.Get<TextBox>(dialog, "txtAccessNo");
+                if (accessNo.Visible)
+                {
+                    accessNo.Text = "55";
+                }
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.False(ipfax.AccesscodeEnable);
+            Assert.Equal("", ipfax.Accesscode);
+        }
+
         [Fact]
         public void AFileEntryIsStored()
         {
