@@ -619,7 +619,7 @@ namespace BelnoTo
                     int memberMaxCount = _mgInfo.MaxMember.MaxLength;
                     // Turning forwarding on needs a free member slot. Unchecking here raises
                     // CheckedChanged again; that nested call sees the box unchecked, skips both
-                    // checks and marks the dialog updated.
+                    // checks and, once loading is done, marks the dialog updated.
                     if (memberMaxCount <= lsvMember.Items.Count)
                     {
                         Message.ShowMessageDlg("3014");
@@ -635,7 +635,10 @@ namespace BelnoTo
                     return;
                 }
 
-                _isUpdate = true;
+                if (_finPageLoad)
+                {
+                    _isUpdate = true;
+                }
 
                 DebugLog.WriteTraceLog(DebugLog.TraceLogMode.Out, this.GetType().FullName, MethodBase.GetCurrentMethod().Name);
             }

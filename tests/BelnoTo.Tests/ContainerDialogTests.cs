@@ -102,6 +102,23 @@ namespace BelnoTo.Tests
         }
 
         [Fact]
+        public void OkOnAnUntouchedGroupThatForwardsToABoxIsNoChange()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            AddressList list = ListWithEntries(sInfo, "2", CommonUtil.AddressType.Standard);
+            var group = new GroupAddress { Dn = "3", Subdbid = "1", Cn = "Team", Localbox = "localbox007" };
+            list.AddAdress(group);
+            var dialog = new GroupDlg(list, group, sInfo, "2", false);
+            bool forwards = false;
+
+            DialogResult result = new Ui().ShowAndPress(dialog, "btnOK", () => forwards = Ui.Get<CheckBox>(dialog, "chkMoveBox").Checked);
+
+            Assert.True(forwards);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.False(dialog.IsUpdate);
+        }
+
+        [Fact]
         public void MembersAddedToAGroupOrUserGroupInItsDetailAreAChange()
         {
             SettingInfo sInfo = TestEnvironment.Start();
