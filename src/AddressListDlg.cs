@@ -20,9 +20,9 @@ namespace BelnoTo
         private GroupAddress _groupAddress;
 
         /// <summary>
-        /// Index of the last sorted column; it starts at the name column, 1.
+        /// Index of the last sorted column; it starts at column 0, by which the list is first ordered.
         /// </summary>
-        private int _prevSortColumn = 1;
+        private int _prevSortColumn = 0;
 
         private int _addressNo = 1;
 
@@ -555,8 +555,6 @@ namespace BelnoTo
                     //違うカラムをクリックしたので、前のカラムは昇順にしておく
                     lsvMember.Sorting = System.Windows.Forms.SortOrder.Ascending;
                     // Remember the new column so that a second click on it toggles the order.
-                    // Because _prevSortColumn starts at 1, the very first click on the name column
-                    // switches straight to descending.
                     _prevSortColumn = e.Column;
                 }
                 //ソート実行

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelnoTo;
 using Xunit;
@@ -116,6 +117,27 @@ namespace BelnoTo.Tests
             Assert.True(forwards);
             Assert.Equal(DialogResult.OK, result);
             Assert.False(dialog.IsUpdate);
+        }
+
+        [Fact]
+        public void TheMemberListsFirstClickOnTheNameSortsAToZ()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            AddressList list = ListWithEntries(sInfo, "1", CommonUtil.AddressType.Standard);
+            var dialog = new GroupDlg(list, new GroupAddress(), sInfo, "1", true);
+            var ui = new Ui();
+            string[] names = null;
+            ui.When<AddressListDlg>(members =>
+            {
+                ListView view = Ui.Get<ListView>(members, "lsvMember");
+                typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new ColumnClickEventArgs(1) });
+                names = view.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+                members.Close();
+            });
+
+            ui.Show(dialog, () => Ui.Get<Button>(dialog, "btnAdd").PerformClick());
+
+            Assert.Equal(new[] { "Head Office", "Taro Yamada" }, names);
         }
 
         [Fact]
