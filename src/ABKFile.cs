@@ -3442,6 +3442,7 @@ namespace BelnoTo
                             ugroupAddr.AddressBookName = htSubAddressBookName[abkDubdid].ToString();
                         }
                         addrList.AddAdress(ugroupAddr);
+                        serialNumber += 1;
                     }
 
                     // メンバ情報を追加

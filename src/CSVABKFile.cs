@@ -2960,6 +2960,7 @@ namespace BelnoTo
 							ugAddr.AddressBookName = htSubAddressBookName[subDbId].ToString();
 						}
 						addrList.AddAdress(ugAddr);
+						serialNumber ++;
 					}
 
 					// Check whether the member is registered
@@ -4459,7 +4460,7 @@ namespace BelnoTo
 			/// Quotes a CSV value
 			/// </summary>
 			/// <param name="val">Value</param>
-			/// <param name="flg">true: always quote, false: quote only when the value holds a comma</param>
+			/// <param name="flg">true: always quote, false: quote only when the value holds a comma or a quote</param>
 			/// <returns>Quoted value</returns>
 			private string moldValue(string val, bool flg)
 			{
@@ -4478,7 +4479,7 @@ namespace BelnoTo
 							data = data.Replace("\"", "\"\"");
 						}
 						// Enclose in quotes
-						if ((flg) || (CommonUtil.HasString(data, ",")))
+						if ((flg) || (CommonUtil.HasString(data, ",")) || (CommonUtil.HasString(data, "\"")))
 						{
 							data = "\"" + data + "\"";
 						}

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Text;
 using BelnoTo;
 using Xunit;
@@ -19,7 +20,7 @@ namespace BelnoTo.Tests
             + "g3fax,\"Head Office Fax\",\"Fax\",,1,,\"0312345678\",,,,t30,,,,2,,,ecm,on,33600,domestic,auto,,,,,,,,,,,,,,,,,,,0,,,,,,,,,\n"
             + "groupofids,\"Team\",\"Team\",,1,,,,,,,,,\"1,2\",3,,,,,,,,,,,,,,,,,,,,,,,,,,0,,,,,,,,,\n";
 
-        private static int Read(string path, AddressList list, SettingInfo sInfo)
+        internal static int Read(string path, AddressList list, SettingInfo sInfo)
         {
             bool openAsOneTouch = false;
             Hashtable ht = new Hashtable();
@@ -44,6 +45,23 @@ namespace BelnoTo.Tests
             AddressList again = TestEnvironment.NewList(sInfo, "1");
             Assert.Equal(0, Read(written, again, sInfo));
             Assert.Equal(AbkFileTests.Sorted(first), AbkFileTests.Sorted(AbkFileTests.Describe(again)));
+        }
+
+        [Fact]
+        public void QuotesInAValueComeBackUnchangedAfterASaveAndReopen()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            AddressList list = TestEnvironment.NewList(sInfo, "2");
+            list.FileEnable = true;
+            list.AddAdress(new FileAddress { Dn = "1", Subdbid = "1", Cn = "Inner", Cnread = "Inner", Protocol = "smb", Url = "server", Path = "share", Username = "user", Pwd = "pa\"ss" });
+            list.AddAdress(new FileAddress { Dn = "2", Subdbid = "1", Cn = "Leading", Cnread = "Leading", Protocol = "smb", Url = "server", Path = "share", Username = "user", Pwd = "\"pass" });
+            string path = TestEnvironment.NewFile("quotes.csv", "", Encoding.ASCII);
+
+            Assert.True(new CSVABKFile().WriteCSVABKFile(path, list, sInfo, "2", "UTF-8"));
+            AddressList again = TestEnvironment.NewList(sInfo, "2");
+            again.FileEnable = true;
+            Assert.Equal(0, Read(path, again, sInfo));
+            Assert.Equal(new[] { "pa\"ss", "\"pass" }, Enumerable.Range(0, again.GetCountAll()).Select(i => (FileAddress)again.GetAddress(i)).OrderBy(file => file.Cn).Select(file => file.Pwd));
         }
     }
 }

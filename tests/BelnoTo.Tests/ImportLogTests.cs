@@ -63,5 +63,29 @@ objectclass: groupofids
             Assert.Contains(Message.GetMessage("5012", "[Team]", ""), log);
             Assert.Equal(Message.GetMessage("5001", "3", "2"), log.Last());
         }
+
+        [Fact]
+        public void UserGroupsOverTheLimitAreRefusedOnOpenInBothFormats()
+        {
+            SettingInfo sInfo = TestEnvironment.Start();
+            string abk = Entries.Substring(0, Entries.IndexOf("subdbid"));
+            string csv = CsvAbkFileTests.Sample.Substring(0, CsvAbkFileTests.Sample.IndexOf("email,"));
+            for (int i = 1; i <= 51; i++)
+            {
+                abk += $"subdbid: 1\ndn: {i}\ncn: M{i}\ncnread: M{i}\nmailaddress: m{i}@example.com\nprotocol: smtp\nobjectclass: top\nobjectclass: extensibleobject\nobjectclass: email\nusergroupname: G{i}\npersonalid: P{i}\n\n";
+                csv += $"email,M{i},M{i},,1,m{i}@example.com,,,,,smtp,,,,{i},off,,,,,,,,,,,,,,,,,,,,,,,,,0,,,,,,,G{i},P{i},\n";
+            }
+            // Full Series takes 50 user groups.
+            foreach (bool isAbk in new[] { true, false })
+            {
+                AddressList list = TestEnvironment.NewList(sInfo, "2");
+                list.AddrType = CommonUtil.AddressType.UserGroup;
+                Assert.Equal(0, isAbk ? AbkFileTests.Read(TestEnvironment.NewFile("groups.abk", abk, Encoding.ASCII), "SJIS", list, sInfo)
+                                      : CsvAbkFileTests.Read(TestEnvironment.NewFile("groups.csv", csv, Encoding.ASCII), list, sInfo));
+
+                Assert.Equal(50, Enumerable.Range(0, list.GetCountAll()).Count(i => list.GetAddress(i) is UserGroupAddress));
+                Assert.Contains(Message.GetMessage("5023", "50"), File.ReadAllLines(ImportLog._logFilePath, Encoding.Default).Select(line => line.Substring(9)));
+            }
+        }
     }
 }
