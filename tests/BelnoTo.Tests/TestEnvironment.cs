@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using BelnoTo;
 using Microsoft.Win32;
 using Xunit;
@@ -15,7 +16,8 @@ namespace BelnoTo.Tests
     /// </summary>
     public static class TestEnvironment
     {
-        public const string DefaultKey = @"SOFTWARE\Selnevel Mj\iRAddressBookEditor\3.0\Default";
+        /// <summary>The key of the defaults, as the program's SettingInfo takes it.</summary>
+        public static readonly string DefaultKey = (string)typeof(SettingInfo).GetField("REG_DEFAULT_KEY", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(new SettingInfo());
 
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "belnoto-tests-" + Guid.NewGuid().ToString("N"));
         public static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory;
